@@ -6,7 +6,6 @@ using torneTec.FlexRayMM.AbstractGenerator.Interfaces;
 using torneTec.FlexRayMM.CHICodeGenerator.VirtualCC;
 using torneTec.Bus.Common.BusDataAccessSupporter.Interfaces.FlexRayDataModel;
 using TorneTec.Hbc.Data;
-using torneTec.FlexRayMM.CHICodeGenerator.VirtualCC.PackageInterface;
 using torneTec.FlexRayMM.FlexRayDataModel.Interfaces;
 using torneTec.FlexRayMM.CHICodeGenerator.Internal;
 using torneTec.FlexRayMM.MessageManager.Interfaces;
