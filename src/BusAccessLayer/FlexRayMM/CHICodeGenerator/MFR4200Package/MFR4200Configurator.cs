@@ -495,7 +495,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             foreach (IObjectBase buffer in c)
             {
                 u = Convert.ToUInt32(m_accessorObj.BusCfgCcBufferIfc.Data.BufferNumber.GetValue(buffer).Value);
-                if (u > m_VirtualCC.NumberOfBuffers)
+                if (u >= m_VirtualCC.NumberOfBuffers)
                 {
                     m_SendMessage(MessageIDList.ERR_BUFFERNUM, MessagePriority.ERR_REPORT, this, null);
                     throw new ArgumentException();
@@ -504,12 +504,12 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 #region Buffer Configuration and Control Register
                 reg = m_VirtualCC.GetRegister("BUFCS" + u + "R");
                 EBufferDirection UIFCCTransfer= m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffer).Value;
-                if(UIFCCTransfer == EBufferDirection.TX)
+                if(UIFCCTransfer == EBufferDirection.RX)
                     reg.SetFieldValue("CFG", Convert.ToUInt16(0));
                 else
                     reg.SetFieldValue("CFG", Convert.ToUInt16(1));
                 
-                if (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffer).Value == EBufferDirection.RX)
+                if (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffer).Value == EBufferDirection.TX)
                 {
                     EBufferTransmissionMode transmissionMode = m_accessorObj.BusCfgCcBufferIfc.Data.BufferTransmissionMode.GetValue(buffer).Value;
 
@@ -579,12 +579,12 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 bDir= m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffer).Value;
                 switch (bDir)
                 {
-                    case EBufferDirection.TX:
+                    case EBufferDirection.RX:
                         reg = m_VirtualCC.GetRegister("HBFRID" + u + "R");
                         val = Convert.ToInt32(m_accessorObj.BusCfgCcBufferIfc.Data.SlotId.GetValue(buffer).Value);
                         reg.SetFieldValue("ID", Convert.ToUInt16(val));
                         break;
-                    case EBufferDirection.RX:
+                    case EBufferDirection.TX:
                         {
                             #region HBFRID ID and PP
                             reg = m_VirtualCC.GetRegister("HBFRID" + u + "R");
