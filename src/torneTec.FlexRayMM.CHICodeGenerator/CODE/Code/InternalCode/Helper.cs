@@ -184,7 +184,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Internal
                         {
                             string szLine = "\tif( " + EnableVariablePrefix + BufferNumber + " == 0";
 
-                            if (SortedBufferNumberListProSlotIdSecondChannel.Count == 1)
+                            if (SortedBufferNumberListProSlotIdSecondChannel.Count <= 1)
                             {
                                 szLine += " )";
                             }
