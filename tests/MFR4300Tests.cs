@@ -117,6 +117,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
         [InlineData("MFR4310", 5, "1802")]
         [InlineData("MFR4310", 2.5, "1804")]
         [InlineData("MFR4300", 5, "1800")]
+        [InlineData("MFR4300GCM", 5, "1800")]
         public void BitrateIsSetOnlyForMFR4310AndBelowTenMbitChecksThePartId(string ccType, double speed, string mcr)
         {
             JsonNode configuration = GeneratorRun.OnlyCCs(GeneratorRun.Sample(), "cc2");
