@@ -8,7 +8,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
     {
         private static string Write(string address, string value, string register, string indent = "\t")
         {
-            return indent + "dsflexray_ctrl_write32(rtiflexrayconfigCtrlFR_ERAY, 0x" + address + ", 0x" + value + ");\t/*" + register + "*/";
+            return GeneratorRun.RegisterWrite(indent + "dsflexray_ctrl_write32", "FR_ERAY", address, value, register);
         }
 
         [Fact]

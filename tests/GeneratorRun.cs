@@ -78,6 +78,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
         }
 
         /// <summary>
+        /// A register write as the builders generate it: <paramref name="call"/> on the CC's controller, its address, value and register name.
+        /// </summary>
+        public static string RegisterWrite(string call, string cc, string address, string value, string register)
+        {
+            return call + "(rtiflexrayconfigCtrl" + cc + ", 0x" + address + ", 0x" + value + ");\t/*" + register + "*/";
+        }
+
+        /// <summary>
         /// The lines from the first that starts with <paramref name="first"/> up to the next that starts with <paramref name="last"/>.
         /// </summary>
         public static string[] Block(string[] lines, string first, string last)

@@ -11,7 +11,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
     {
         private static string Write(string address, string value, string register)
         {
-            return "\tdsflexray_ctrl_write16(rtiflexrayconfigCtrlFR_MFR4200, 0x" + address + ", 0x" + value + ");\t/*" + register + "*/";
+            return GeneratorRun.RegisterWrite("\tdsflexray_ctrl_write16", "FR_MFR4200", address, value, register);
         }
 
         [Fact]

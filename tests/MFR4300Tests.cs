@@ -8,7 +8,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
     {
         private static string Write(string address, string value, string register)
         {
-            return "\tdsflexray_ctrl_write16(rtiflexrayconfigCtrlFR_MFR4300, 0x" + address + ", 0x" + value + ");\t/*" + register + "*/";
+            return GeneratorRun.RegisterWrite("\tdsflexray_ctrl_write16", "FR_MFR4300", address, value, register);
         }
 
         private static string[] SlotEnableFunction(string name, uint buffer, string mbccsrAddress)
