@@ -225,8 +225,9 @@ namespace torneTec.FlexRayMM.AbstractGenerator.CommonHelpers
     {
         public static string GetConfigIdAsVariablePostfix(IBusCfgData busCfgData)
         {
-            IEnumerable<TorneTec.Hbc.Data.IObjectBase> settings = busCfgData.Entities.ProjectSettings.TopNodes;
-            string configId = settings == null ? null : settings.Select(s => busCfgData.Entities.ProjectSettings.Data.ConfigId.GetValue(s)).FirstOrDefault();
+            IBusCfgProjectSettings projectSettings = busCfgData.Entities.ProjectSettings;
+            TorneTec.Hbc.Data.IObjectBase settings = projectSettings.TopNodes == null ? null : projectSettings.TopNodes.FirstOrDefault();
+            string configId = settings == null ? null : projectSettings.Data.ConfigId.GetValue(settings);
             return string.IsNullOrEmpty(configId) ? "" : "_" + configId;
         }
 
