@@ -111,6 +111,37 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
             }
         }
 
+        [Fact]
+        public void CommonBufferConditionClosesWhenTheBufferIsTheHighestNumberedOfItsSlotOnTheOtherChannel()
+        {
+            JsonNode configuration = GeneratorRun.OnlyCCs(GeneratorRun.Sample(), "cc2");
+            JsonObject buffer1 = GeneratorRun.BusCfgObject(configuration, "b2_1");
+            buffer1["Channel"] = "B";
+            buffer1["CycleFilteringEnable"] = true;
+            buffer1["CycleCountMask"] = 1;
+            JsonObject buffer3 = GeneratorRun.BusCfgObject(configuration, "b2_3");
+            buffer3["BufferDirection"] = "TX";
+            buffer3["SlotId"] = 8;
+            buffer3["Channel"] = "AB";
+            buffer3["CycleFilteringEnable"] = true;
+            buffer3["CycleCountValue"] = 1;
+            buffer3["CycleCountMask"] = 1;
+            buffer3["IsParentOfBusCfgFrame"] = new JsonArray("f_gear");
+            using (GeneratorRun run = new GeneratorRun().Generate(configuration))
+            {
+                // buffer 3 on both channels shares slot 8 with buffer 1 on channel B
+                Assert.Equal(new[]
+                {
+                    "UInt32 dsfrchi_tx_slot_enable_8_chA( void )",
+                    "{",
+                    "\tUInt32 SlotEnableStatus = DSFRCHI_SLOT_ENABLE_NOK;",
+                    "\tif( dsfrchi_enable_buffer_FR_MFR4300_3 == 0 &&",
+                    "\t\tdsfrchi_enable_buffer_FR_MFR4300_1 == 1 )",
+                    "\t{"
+                }, GeneratorRun.Block(run.Lines("FR_MFR4300.c"), "UInt32 dsfrchi_tx_slot_enable_8_chA(", "\t{"));
+            }
+        }
+
         [Theory]
         [InlineData("MFR4310", 10, "1800")]
         [InlineData("MFR4310", 8, "1806")]

@@ -200,7 +200,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Internal
                                 if (Convert.ToUInt32(SortedBufferNumberListProSlotIdSecondChannel[index]) != BufferNumber)
                                 {
                                     szLine += EnableVariablePrefix + SortedBufferNumberListProSlotIdSecondChannel[index] + " == 1";
-                                    if (index == (SortedBufferNumberListProSlotIdSecondChannel.Count - 1))
+                                    if (index == (SortedBufferNumberListProSlotIdSecondChannel.Count - 1) || (index == (SortedBufferNumberListProSlotIdSecondChannel.Count - 2) && Convert.ToUInt32(SortedBufferNumberListProSlotIdSecondChannel[index + 1]) == BufferNumber))
                                     {
                                         szLine += " )";
                                     }
