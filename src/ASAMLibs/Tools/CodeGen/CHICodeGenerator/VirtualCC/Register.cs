@@ -65,12 +65,12 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.VirtualCC
         {
             if (typeof(RegisterBitLength) == typeof(System.UInt16))
             {
-                UInt16 regVal = (UInt16)(((UInt16)(object)value) & ((UInt16)(object)m_RegWriteMask)); 
+                UInt16 regVal = (UInt16)((((UInt16)(object)value) & ((UInt16)(object)m_RegWriteMask)) | (((UInt16)(object)m_RegValue) & ~((UInt16)(object)m_RegWriteMask))); 
                 m_RegValue = (RegisterBitLength)System.Convert.ChangeType(regVal, typeof(RegisterBitLength));
             }
             else if (typeof(RegisterBitLength) == typeof(System.UInt32))
             {
-                UInt32 regVal = (UInt32)(((UInt32)(object)value) & ((UInt32)(object)m_RegWriteMask));
+                UInt32 regVal = (UInt32)((((UInt32)(object)value) & ((UInt32)(object)m_RegWriteMask)) | (((UInt32)(object)m_RegValue) & ~((UInt32)(object)m_RegWriteMask)));
                 m_RegValue = (RegisterBitLength)System.Convert.ChangeType(regVal, typeof(RegisterBitLength));
             }
         }
