@@ -27,6 +27,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
                 Assert.Contains("void Cfg_FR_MFR4200(void)", lines);
                 Assert.Contains(Write("00D0", "0007", "DCAR"), lines);
                 Assert.Contains(Write("00AC", "0032", "NMLR"), lines);
+                Assert.Contains(Write("00DA", "007F", "MOCR"), lines);
+                Assert.Contains(Write("00DC", "0259", "MRCR"), lines);
 
                 string[] transmit = GeneratorRun.Block(lines, "\t/* Buffer 0 Configuration */", "\tdsflexray_buffer_unlock");
                 Assert.Equal(24, transmit.Length);

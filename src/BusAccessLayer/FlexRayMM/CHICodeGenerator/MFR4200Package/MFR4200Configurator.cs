@@ -315,10 +315,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             #endregion
 
             #region Micro Offset/ Rate Correction (4)
-            u = Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.PDelayCompensationA.GetValue(CC).Value);
+            u = Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.POffsetCorrectionOut.GetValue(CC).Value);
             m_VirtualCC.MemoryWrite("MOCR", Convert.ToUInt16(u));
 
-            u = Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.PDelayCompensationA.GetValue(CC).Value);
+            u = Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.PRateCorrectionOut.GetValue(CC).Value);
             m_VirtualCC.MemoryWrite("MRCR", Convert.ToUInt16(u));
             #endregion
 
