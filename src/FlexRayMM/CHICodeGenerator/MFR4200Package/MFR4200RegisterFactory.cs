@@ -40,6 +40,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             m_Register.DefineField("PDA", 0xFF, 0);
             m_Register.DefineField("MINFR", 0xF00, 8);
             m_Register.DefineField("MJRFR", 0xF000, 12);
+
+            RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
+            RegisterNameMap.Add(m_Register.GetName(), m_Register);
+
             //0x00000002 MVR1  		 Module Version Register 1 	16			MB, CPI
             m_Register = new Register<ushort>("MVR1", 0x0000, 152, 0x0000, m_SendMessage);
             m_Register.SetRegDescription("Module Version Register 1");
@@ -1084,7 +1088,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             m_Register = new Register<ushort>("ARBCCPLR", 0x0, 322, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Active Receive Buffer Cycle Counter and Payload Lenth Register");
             m_Register.DefineField("LEN", 0x7f, 0);
-            m_Register.DefineField("CYCL-CNT", 0x3F00, 0);
+            m_Register.DefineField("CYCL-CNT", 0x3F00, 8);
 
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
@@ -1148,7 +1152,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             m_Register = new Register<ushort>("AFBCCPLR", 0x0, 258, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Active FIFO Buffer Cycle Counter and Payload Length Register");
             m_Register.DefineField("LEN", 0x7f, 0);
-            m_Register.DefineField("CYCL-CNT", 0x3F00, 0);
+            m_Register.DefineField("CYCL-CNT", 0x3F00, 8);
 
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);

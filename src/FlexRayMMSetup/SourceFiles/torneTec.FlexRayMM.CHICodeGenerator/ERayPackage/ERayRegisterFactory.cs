@@ -145,7 +145,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // EIER
-            m_Register = new Register<uint>("EIER", (uint)0x0000_0000, 52, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("EIER", (uint)0x07070FFF, 52, (uint)0x0, m_SendMessage);
             m_Register.SetRegDescription("Error Interrupt Enable Reset");
             m_Register.DefineField("TABBE", (uint)0x0400_0000, 26);
             m_Register.DefineField("LTVBE", (uint)0x0200_0000, 25);
@@ -229,16 +229,16 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             m_Register.SetRegDescription("Timer 0 Configuration");
             m_Register.DefineField("T0MO", 0x3FFF_0000, 16);
             m_Register.DefineField("T0CC", 0x0000_7F00, 8);
-            m_Register.DefineField("T0MS", 0x0000_0002, 2);
-            m_Register.DefineField("T0RC", 0x0000_0001, 1);
+            m_Register.DefineField("T0MS", 0x0000_0002, 1);
+            m_Register.DefineField("T0RC", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // T1C
             m_Register = new Register<uint>("T1C", 0x3FFF_0003, 72, (uint)0x0002_0000, m_SendMessage);
             m_Register.SetRegDescription("Timer 1 Configuration");
             m_Register.DefineField("T1MO", 0x3FFF_0000, 16);
-            m_Register.DefineField("T1MS", 0x0000_0002, 2);
-            m_Register.DefineField("T1RC", 0x0000_0001, 1);
+            m_Register.DefineField("T1MS", 0x0000_0002, 1);
+            m_Register.DefineField("T1RC", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // STPW1
@@ -304,7 +304,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // PRTC1
-            m_Register = new Register<uint>("PRTC1", 0xFDFF_F3FF, 144, (uint)0x084C_0633, m_SendMessage);
+            m_Register = new Register<uint>("PRTC1", 0xFDFF_F7FF, 144, (uint)0x084C_0633, m_SendMessage);
             m_Register.SetRegDescription("PRT Configuration Register 1");
             m_Register.DefineField("RWP", 0xFC00_0000, 26);
             m_Register.DefineField("RXW", 0x01FF_0000, 16);

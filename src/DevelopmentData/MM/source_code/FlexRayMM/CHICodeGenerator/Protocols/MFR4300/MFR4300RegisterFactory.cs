@@ -453,7 +453,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
 
                 /// FMDFO0-129 - Data Field Offset Register
-                m_Register = new Register<UInt16>("FMDFO" + i, 0x0806, 
+                m_Register = new Register<UInt16>("FMDFO" + i, 0xFFFF, 
                     Convert.ToUInt16(0x0806 + i * 0x0A), 0x0000, m_SendMessage);
                 m_Register.SetRegDescription("Data Field Offset Register");
                 m_Register.DefineField("DFO", 0xFFFF, 0);
