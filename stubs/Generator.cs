@@ -17,10 +17,7 @@ namespace torneTec.FlexRayMM.AbstractGenerator.Interfaces
     public enum ECodeSection
     {
         Start,
-        InitializationSection,
-        SourceFileData,
-        csChangerControlICT,
-        TrailerGlobalScope
+        SourceFileData
     }
 
     /// <summary>

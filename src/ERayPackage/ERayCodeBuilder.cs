@@ -97,13 +97,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             switch (DescriptionLevel)
             {
                 case 1:
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + longDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + longDescription + "*/");
                     break;
                 case 2:
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + shortDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + shortDescription + "*/");
                     break;
                 default:
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");");
                     break;
             }
         }
@@ -139,13 +139,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             switch (DescriptionLevel)
             {
                 case 1:
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + longDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + longDescription + "*/");
                     break;
                 case 2:
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + shortDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + shortDescription + "*/");
                     break;
                 default:
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");");
                     break;
             }
         }
@@ -200,7 +200,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                     {
                         reg = m_VirtualCC.GetRegister("IBCR");
 
-                        this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_ctrl_wait_till_clr32(" + szCCObjectName + ", " + "0x" + String.Format("{0:X4}", reg.GetAddress()) + ", 0x00008000);");
+                        this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_wait_till_clr32(" + szCCObjectName + ", " + "0x" + String.Format("{0:X4}", reg.GetAddress()) + ", 0x00008000);");
                         reg = this.m_VirtualCC.GetRegister("HWRHS1" + BufferNumber);
                         uint ChannelA = reg.GetFieldValue("CHA"), ChannelB = reg.GetFieldValue("CHB");
                         reg.SetFieldValue("CHA", 0);
@@ -235,14 +235,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                         uint ChannelA, ChannelB;
                         GetBufferChannels(Buffer, out ChannelA, out ChannelB, m_accessorObj);
 
-                        this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_txbuffer_disable(" + szCCObjectName + ", " + BufferNumber + ", " + ChannelA + ", " + ChannelB + ");");
+                        this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_txbuffer_disable(" + szCCObjectName + ", " + BufferNumber + ", " + ChannelA + ", " + ChannelB + ");");
 
                         break;
                     }
 
             }
 
-            this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\t" + EnableVariablePrefix + BufferNumber + " = 0;");
+            this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\t" + EnableVariablePrefix + BufferNumber + " = 0;");
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                     {
                         reg = m_VirtualCC.GetRegister("IBCR");
 
-                        this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_ctrl_wait_till_clr32(" + szCCObjectName + ", " + "0x" + String.Format("{0:X4}", reg.GetAddress()) + ", 0x00008000);");
+                        this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_wait_till_clr32(" + szCCObjectName + ", " + "0x" + String.Format("{0:X4}", reg.GetAddress()) + ", 0x00008000);");
                         reg = this.m_VirtualCC.GetRegister("HWRHS1" + BufferNumber);
                         uint ChannelA = reg.GetFieldValue("CHA"), ChannelB = reg.GetFieldValue("CHB");
                         switch (Convert.ToString(this.m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(Buffer)).ToUpper())
@@ -332,14 +332,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                         uint ChannelA, ChannelB;
                         GetBufferChannels(Buffer, out ChannelA, out ChannelB, m_accessorObj);
 
-                        this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\tdsflexray_txbuffer_enable(" + szCCObjectName + ", " + BufferNumber + ", " + ChannelA + ", " + ChannelB + ");");
+                        this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_txbuffer_enable(" + szCCObjectName + ", " + BufferNumber + ", " + ChannelA + ", " + ChannelB + ");");
 
                         break;
                     }
 
             }
 
-            this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t\t" + EnableVariablePrefix + BufferNumber + " = 1;");
+            this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\t" + EnableVariablePrefix + BufferNumber + " = 1;");
 
         }
 
@@ -378,18 +378,18 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             m_CC = CC;
 
             //--- Generate general footer..
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             // Common header
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "#include <dsfr.h>");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "#include <dsfr.h>");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             //--- Configuration extern reference
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "extern dsflexrayCtrl* " + ctrl_name + ";");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "extern dsflexrayCtrl* " + ctrl_name + ";");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             // create variables & functions header for Slot enable/disable calls
             string slotEnableVariablePrefix;
@@ -407,20 +407,20 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                                 m_BusCfgData, m_accessorObj);
 
             // begin function
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "void Cfg_" + cc_sh_name + CommonDMChecker.GetConfigIdAsVariablePostfix(m_BusCfgData) + "(void)");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "{");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "void Cfg_" + cc_sh_name + CommonDMChecker.GetConfigIdAsVariablePostfix(m_BusCfgData) + "(void)");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "{");
 
             // Reset CC
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t/* Reset CC */");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_ctrl_reset(" + ctrl_name + ");");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* Reset CC */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_reset(" + ctrl_name + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t/* Check CC Version */");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_chi_version_check(" + ctrl_name + ", " + string.Format("0x{0:X8}", m_VirtualCC.GetRegister("CREL").Read()) + ");");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* Check CC Version */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_chi_version_check(" + ctrl_name + ", " + string.Format("0x{0:X8}", m_VirtualCC.GetRegister("CREL").Read()) + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             // Configuration begin/end
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_config_begin(" + ctrl_name + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_config_begin(" + ctrl_name + ");");
 
             // SUC1-3
             WriteRegister(ctrl_name, "SUCC1", 1);
@@ -451,21 +451,21 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // MRC
             WriteRegister(ctrl_name, "MRC", 1);
 
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             // Buffer begin
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_buffer_config_begin(" + ctrl_name + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_buffer_config_begin(" + ctrl_name + ");");
 
             for (int nCurBufferIndex = 0; nCurBufferIndex < buffers.Count(); ++nCurBufferIndex)
             {
                 reg = m_VirtualCC.GetRegister("HWRHS1" + nCurBufferIndex);
                 if (Convert.ToBoolean(reg.GetFieldValue("CHA")) || Convert.ToBoolean(reg.GetFieldValue("CHB")))
                 {
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t/* Buffer " + nCurBufferIndex + " Configuration */");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* Buffer " + nCurBufferIndex + " Configuration */");
                     // Wait till CC is in normal state
                     reg = m_VirtualCC.GetRegister("IBCR");
-                    m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_ctrl_wait_till_clr32(" + ctrl_name + ", " + "0x" + String.Format("{0:X4}", reg.GetAddress()) + ", 0x00008000);");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_wait_till_clr32(" + ctrl_name + ", " + "0x" + String.Format("{0:X4}", reg.GetAddress()) + ", 0x00008000);");
 
                     // HWRHS1  
                     reg = m_VirtualCC.GetRegister("HWRHS1" + nCurBufferIndex);
@@ -516,19 +516,19 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                                     String.Format("0x{0:X8}", value1) + ", " +
                                     String.Format("0x{0:X8}", value2) + ", " +
                                     String.Format("0x{0:X8}", value3);
-                                this.m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_eray_buffer_config( " + strParameters + " );");
+                                this.m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_eray_buffer_config( " + strParameters + " );");
                             }
                     }
 
                     if (ebCFG == 0)
                     {
                         //These are half-words and not Words...
-                        m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_rxbuffer_register(" + ctrl_name + ", " + nCurBufferIndex + ", " + ebPL + ");");
+                        m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_rxbuffer_register(" + ctrl_name + ", " + nCurBufferIndex + ", " + ebPL + ");");
 
                     }
                     else
                     {
-                        m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_txbuffer_register(" + ctrl_name + ", " + nCurBufferIndex + ", " + ebPL + ");");
+                        m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_txbuffer_register(" + ctrl_name + ", " + nCurBufferIndex + ", " + ebPL + ");");
 
                     }
 
@@ -561,19 +561,19 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                         //--- if buffer is to be enabled then also ensure that all slots of the buffer are enabled
                         foreach (IObjectBase slot in slotEnableDictFromCC[reg.GetFieldValue("FID")])
                             if (Convert.ToUInt32(this.m_accessorObj.BusCfgCcBufferIfc.Data.BufferNumber.GetValue(slot)) == nCurBufferIndex)
-                                m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\t" + slotEnableVariablePrefix + nCurBufferIndex + " = 1;");
+                                m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t" + slotEnableVariablePrefix + nCurBufferIndex + " = 1;");
                 }
             }
             // Buffer end
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_buffer_config_end(" + ctrl_name + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_buffer_config_end(" + ctrl_name + ");");
 
             // Configuration end
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "");
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "\tdsflexray_config_end(" + ctrl_name + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_config_end(" + ctrl_name + ");");
 
             // end function
-            m_ChiFile.AddCodeLine(ECodeSection.TrailerGlobalScope, "}");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "}");
         }
 
         #endregion

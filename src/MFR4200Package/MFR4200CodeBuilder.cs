@@ -38,7 +38,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             regOffsetValue  = string.Format("0x{0:X4}", regOffset);
             regDataValue    = string.Format("0x{0:X4}", regData);
 
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\tdsflexray_ctrl_write16(" + ctrlName + ", " + regOffsetValue + ", " + regDataValue + ");" + "\t/*" + regDescription + "*/");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write16(" + ctrlName + ", " + regOffsetValue + ", " + regDataValue + ");" + "\t/*" + regDescription + "*/");
 
         }
 
@@ -57,14 +57,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
         {
             string bufferNoValue        = string.Format("{0}", bufferNo);
 
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\tdsflexray_buffer_lock(" + ctrlName + ", " + bufferNoValue + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_buffer_lock(" + ctrlName + ", " + bufferNoValue + ");");
         }
 
         private void BufferUnlock(string ctrlName, uint bufferNo)
         {
             string bufferNoValue        = string.Format("{0}", bufferNo);
 
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\tdsflexray_buffer_unlock(" + ctrlName + ", " + bufferNoValue + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_buffer_unlock(" + ctrlName + ", " + bufferNoValue + ");");
         }
 
         private void BuildCode(IObjectBase CC)
@@ -81,24 +81,24 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
 
 
 
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "#include <dsfr.h>");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "void Cfg_" + shortname + CommonDMChecker.GetConfigIdAsVariablePostfix(m_BusCfgData) + "(void)");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "{");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\textern dsflexrayCtrl* " + ctrlName + ";");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\t/* Reset CC */");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\tdsflexray_ctrl_reset(" + ctrlName + ");");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\t/* Check CC Version */");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\tdsflexray_chi_version_check(" + ctrlName + ", 0x9042);");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\t/* CC Configuration */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "#include <dsfr.h>");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "void Cfg_" + shortname + CommonDMChecker.GetConfigIdAsVariablePostfix(m_BusCfgData) + "(void)");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "{");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\textern dsflexrayCtrl* " + ctrlName + ";");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* Reset CC */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_reset(" + ctrlName + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* Check CC Version */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_chi_version_check(" + ctrlName + ", 0x9042);");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* CC Configuration */");
 
             this.WriteRegister(ctrlName, "MCR0");
             this.WriteRegister(ctrlName, "MCR1");
@@ -168,8 +168,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             this.WriteRegister(ctrlName, "ERCR");
             this.WriteRegister(ctrlName, "ECCR");
 
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             for (uint bufferNo = 0; bufferNo <= 58; bufferNo++)
             {
@@ -177,8 +177,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
 
                 if ((Convert.ToBoolean(regBUFCSxR.GetFieldValue("CHA"))) || (Convert.ToBoolean(regBUFCSxR.GetFieldValue("CHB"))))
                 {
-                    m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "");
-                    m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "\t/* Buffer " + bufferNo + " Configuration */");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t/* Buffer " + bufferNo + " Configuration */");
 
                     this.WriteRegister(ctrlName, "BUFCS" + bufferNo + "R");
                     this.WriteRegister(ctrlName, "CCF" + bufferNo + "R");
@@ -221,7 +221,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                     BufferUnlock(ctrlName, bufferNo);
                 }
             }
-            m_ChiFile.AddCodeLine(ECodeSection.InitializationSection, "}");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "}");
         }
 
         public override void GenerateCode(IObjectBase CC)

@@ -55,13 +55,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             switch (DescriptionLevel)
             {
                 case 1u:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sName + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sName + "*/");
                     break;
                 case 2u:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sDesc + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sDesc + "*/");
                     break;
                 default:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");");
                     break;
             }
         }
@@ -93,13 +93,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             switch (DescriptionLevel)
             {
                 case 1u:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, szPrefix + "dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sName + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, szPrefix + "dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sName + "*/");
                     break;
                 case 2u:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, szPrefix + "dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sDesc + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, szPrefix + "dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");	/*" + sDesc + "*/");
                     break;
                 default:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, szPrefix + "dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, szPrefix + "dsflexray_ctrl_write16(" + ctrlName + ", " + sAddr + ", " + sReg + ");");
                     break;
             }
         }
@@ -129,13 +129,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             switch (DescriptionLevel)
             {
                 case 1u:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, szPrefix + "dsflexray_ctrl_read16(" + ctrlName + ", " + sAddr + ", " + sRegValue + ");	/*" + sName + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, szPrefix + "dsflexray_ctrl_read16(" + ctrlName + ", " + sAddr + ", " + sRegValue + ");	/*" + sName + "*/");
                     break;
                 case 2u:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, szPrefix + "dsflexray_ctrl_read16(" + ctrlName + ", " + sAddr + ", " + sRegValue + ");	/*" + sDesc + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, szPrefix + "dsflexray_ctrl_read16(" + ctrlName + ", " + sAddr + ", " + sRegValue + ");	/*" + sDesc + "*/");
                     break;
                 default:
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, szPrefix + "dsflexray_ctrl_read16(" + ctrlName + ", " + sAddr + ", " + sRegValue + ");");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, szPrefix + "dsflexray_ctrl_read16(" + ctrlName + ", " + sAddr + ", " + sRegValue + ");");
                     break;
             }
         }
@@ -162,7 +162,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
         private void BufferLock(String ctrlName, UInt32 bufferNo)
         {
             String sBufferNo = String.Format("{0}", bufferNo);
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_buffer_lock(" + ctrlName + ", " + sBufferNo + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_buffer_lock(" + ctrlName + ", " + sBufferNo + ");");
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
         private void BufferUnlock(String ctrlName, UInt32 bufferNo)
         {
             String sBufferNo = String.Format("{0}", bufferNo);
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_buffer_unlock(" + ctrlName + ", " + sBufferNo + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_buffer_unlock(" + ctrlName + ", " + sBufferNo + ");");
         }
 
         /// <summary>
@@ -183,8 +183,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
         /// <param name="szCCObjectName">The name of the CC object.</param>
         private void GenerateSingleBufferDisable(String EnableVariablePrefix, UInt32 BufferNumber, String szCCObjectName)
         {
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		UInt16 nData;");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		//Buffer " + BufferNumber);
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		UInt16 nData;");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		//Buffer " + BufferNumber);
 
             Register<UInt16> HReg = m_VirtualCC.GetRegister("MBCCSR" + BufferNumber);
             
@@ -195,10 +195,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             HReg.SetFieldValue("EDT", nTempVal);
             GenerateReadRegister(szCCObjectName, HReg.GetName(), 1u, "&nData", "		");
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		if( ( nData & 0x0004 ) == 0x0000)");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		{");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "			" + EnableVariablePrefix + BufferNumber + " = 0;");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		}");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		if( ( nData & 0x0004 ) == 0x0000)");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		{");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "			" + EnableVariablePrefix + BufferNumber + " = 0;");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		}");
         }
 
         /// <summary>
@@ -208,8 +208,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
         /// <param name="szCCObjectName">The name of the CC object.</param>
         private void GenerateSingleBufferEnable(String EnableVariablePrefix, UInt32 BufferNumber, String szCCObjectName)
         {
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		UInt16 nData;");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		//Buffer " + BufferNumber);
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		UInt16 nData;");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		//Buffer " + BufferNumber);
 
             Register<UInt16> HReg = m_VirtualCC.GetRegister("MBCCSR" + BufferNumber);
 
@@ -220,10 +220,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             HReg.SetFieldValue("EDT", nTempVal);
             GenerateReadRegister(szCCObjectName, HReg.GetName(), 1u, "&nData", "		");
             
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		if( ( nData & 0x0004 ) == 0x0004)");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		{");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "			" + EnableVariablePrefix + BufferNumber + " = 1;");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "		}");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		if( ( nData & 0x0004 ) == 0x0004)");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		{");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "			" + EnableVariablePrefix + BufferNumber + " = 1;");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "		}");
         }
         
         /// <summary>
@@ -252,14 +252,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
 
             m_CC = CC;
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "#include <dsfr.h>");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "extern dsflexrayCtrl* " + szCCObjectName + ";");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "#include <dsfr.h>");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "extern dsflexrayCtrl* " + szCCObjectName + ";");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             bool bMoreThanOneChannelIsUsed = CommonDMChecker.MoreThanOneChannelIsUsed(m_KMatrixData);
             string enableVariablesPrefix;
@@ -277,10 +277,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                                                                           m_BusCfgData,
                                                                           m_accessorObj);
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "void Cfg_" + szCCShortName +
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "void Cfg_" + szCCShortName +
                                                          CommonDMChecker.GetConfigIdAsVariablePostfix(m_BusCfgData) +
                                                          "(void)");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "{");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "{");
 
             // Some optional declarations
             int nComCycleMuxPossible = (int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value;
@@ -288,19 +288,19 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             {
                 if (Convert.ToDouble(m_accessorObj.BusCfgClusterIfc.Data.Speed.GetValue(Cluster).Value) != 10d)
                 {
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	UInt16 nPDIR;");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	UInt16 nPDIR;");
                 }
             }
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	/* Reset CC */");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_ctrl_reset(" + szCCObjectName + ");");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	/* Reset CC */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_ctrl_reset(" + szCCObjectName + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	/* Check CC Version */");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_chi_version_check(" + szCCObjectName + ", " + String.Format("0x{0:X4}", m_VirtualCC.GetRegister("MVR").Read()) + ");");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	/* Check CC Version */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_chi_version_check(" + szCCObjectName + ", " + String.Format("0x{0:X4}", m_VirtualCC.GetRegister("MVR").Read()) + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	/* CC Configuration */");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	/* CC Configuration */");
 
             // Generation of optional lines of code depending on CC type and clsuter speed
             if ((int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value == (int)ESupportedCCType.et4300jazzhardware)
@@ -308,15 +308,15 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 if (Convert.ToDouble(m_accessorObj.BusCfgClusterIfc.Data.Speed.GetValue(Cluster).Value) != 10d)
                 {
                     GenerateReadRegister(szCCObjectName, "PIDR", 1u, "&nPDIR", "	");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	if( nPDIR != 0x4300 )");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	{");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	if( nPDIR != 0x4300 )");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	{");
                     GenerateWriteRegister(szCCObjectName, "MCR", 1u, "		");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	}");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	else");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	{");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	}");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	else");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	{");
                     m_VirtualCC.GetRegister("MCR").SetFieldValue("BITRATE", Convert.ToUInt16(0));
                     GenerateWriteRegister(szCCObjectName, "MCR", 1u, "		");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	}");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	}");
                 }
                 else 
                 {
@@ -327,7 +327,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             {
                 WriteRegister(szCCObjectName, "MCR", 1u);
             }            
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_config_begin(" + szCCObjectName + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_config_begin(" + szCCObjectName + ");");
 
             WriteRegister(szCCObjectName, "MBDSR", 1u);
             WriteRegister(szCCObjectName, "MBSSUTR", 1u);
@@ -455,8 +455,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 {                    
                     HReg = m_VirtualCC.GetRegister("MBIDXR" + nBufIndex); // Read Message Buffer Index
                     UInt16 nMBIDX = HReg.GetFieldValue("MBIDX");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	/* Buffer " + (nBufIndex) + " Configuration */");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	/* Buffer " + (nBufIndex) + " Configuration */");
                     WriteRegister(szCCObjectName, "MBCCSR" + nBufIndex, 1u);
                     WriteRegister(szCCObjectName, "MBCCFR" + nBufIndex, 1u);
                     WriteRegister(szCCObjectName, "MBFIDR" + nBufIndex, 1u);
@@ -478,7 +478,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                         WriteRegister(szCCObjectName, "FMDFO" + nMBIDX, 0u);
                     }
                     String cHex = String.Format("0x{0:X4}", m_VirtualCC.GetRegister("FMDFO" + nMBIDX).Read());
-                    m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_bufferdoffs_set(" + szCCObjectName + ", " + nMBIDX + ", " + cHex + ");");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_bufferdoffs_set(" + szCCObjectName + ", " + nMBIDX + ", " + cHex + ");");
 
                     // Update Enable-Variable
                     IDictionary<uint, IList<TorneTec.Hbc.Data.IObjectBase>> mapping = null;
@@ -505,7 +505,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                         {
                             if (Convert.ToUInt32(m_accessorObj.BusCfgCcBufferIfc.Data.BufferNumber.GetValue(b)) == nBufIndex)
                             {
-                                m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	" + enableVariablesPrefix + nBufIndex +" = 1;");
+                                m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	" + enableVariablesPrefix + nBufIndex +" = 1;");
                             }
                         }
                     }
@@ -513,7 +513,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 }
             }
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
             // Set Shadow Data Offsets
             if (nChFlag_A == 1)
@@ -536,10 +536,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 WriteShadowBufferConfiguration(szCCObjectName, "HiddenRSBIR4", "MBSEG2DS");
             }
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "");
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_config_end(" + szCCObjectName + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_config_end(" + szCCObjectName + ");");
 
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "}");           
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "}");           
         }
     
         /// <summary>
@@ -569,7 +569,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             DataOffset += System.Convert.ToUInt16(m_VirtualCC.GetRegister("MBDSR").GetFieldValue(MBSEG) * 2);
             HReg.SetFieldValue("DFO", DataOffset);
             WriteRegister(szCCObjectName, "FMDFO" + BufferNo, 0u);
-            m_ChiFile.AddCodeLine(ECodeSection.csChangerControlICT, "	dsflexray_bufferdoffs_set(" + szCCObjectName + ", " + BufferNo + ", " + String.Format("0x{0:X4}", DataOffset) + ");");
+            m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	dsflexray_bufferdoffs_set(" + szCCObjectName + ", " + BufferNo + ", " + String.Format("0x{0:X4}", DataOffset) + ");");
         }
         
         /// <summary>
