@@ -12,9 +12,7 @@ namespace torneTec.FlexRayMM.FlexRayDataModel.Interfaces
         MFR4310,
         MFR4300GCM,
         ERAY,
-        ERAY3,
-        eMildVersion_MFR4300 = MFR4310,
-        et4300jazzhardware = MFR4310
+        ERAY3
     }
 
     /// <summary>
@@ -34,13 +32,8 @@ namespace torneTec.FlexRayMM.FlexRayDataModel.Interfaces
     /// </summary>
     public enum EBufferDirection
     {
-        Tx,
-        TX = Tx,
-        TRANSMIT = Tx,
-        eTransmit = Tx,
-        Rx,
-        RX = Rx,
-        eReceive = Rx
+        TX,
+        RX
     }
 
     /// <summary>
@@ -49,8 +42,7 @@ namespace torneTec.FlexRayMM.FlexRayDataModel.Interfaces
     public enum EBufferTransmissionMode
     {
         Continuous,
-        eSingleShot,
-        TT = eSingleShot
+        eSingleShot
     }
 
     /// <summary>

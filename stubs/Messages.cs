@@ -12,8 +12,6 @@ namespace torneTec.FlexRayMM.MessageManager.Interfaces
     /// </summary>
     public enum MessageIDList
     {
-        Message_500 = 500,
-        Message_501 = 501,
         ERR_BUFFERNUM = 600,
         ERR_CHANGEACCESS = 601,
         ERR_DOUBLE_BUFNUM = 602,
@@ -21,8 +19,7 @@ namespace torneTec.FlexRayMM.MessageManager.Interfaces
         ERR_DOUBLE_BUF_TX = 604,
         ERR_FIFO_NOTATTACHED = 605,
         ERR_NOSYNCINBUF = 606,
-        Message_700 = 700,
-        LS_CodeFileIntoChiFileInserted = Message_700
+        LS_CodeFileIntoChiFileInserted = 700
     }
 
     /// <summary>
@@ -32,8 +29,6 @@ namespace torneTec.FlexRayMM.MessageManager.Interfaces
     {
         Default,
         High,
-        PriorityHigh = High,
-        Error,
-        ERR_REPORT = Error
+        Error
     }
 }

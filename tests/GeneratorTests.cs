@@ -26,7 +26,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
                              Directory.GetFiles(Path.Combine(run.OutputFolder, "flexraycom")).Select(Path.GetFileName).OrderBy(f => f));
                 Assert.Equal(new[] { "FR_MFR4200_V2.c", "FR_MFR4300_V2.c", "FR_ERAY_V2.c" },
                              run.Messages.Select(m => Path.GetFileName(m.Item3[0])));
-                Assert.All(run.Messages, m => Assert.Equal(MessageIDList.Message_700, m.Item1));
+                Assert.All(run.Messages, m => Assert.Equal(MessageIDList.LS_CodeFileIntoChiFileInserted, m.Item1));
                 foreach (string cc in new[] { "FR_MFR4200", "FR_MFR4300", "FR_ERAY" })
                 {
                     string[] lines = run.Lines(cc + "_V2.c");

@@ -44,7 +44,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
                 Assert.Equal(Write("0140", "000A", "ARBFRID"), receive[4]);
                 Assert.DoesNotContain(receive, l => l.Contains("ATB"));
 
-                Assert.Equal(MessageIDList.Message_700, run.Messages.Single().Item1);
+                Assert.Equal(MessageIDList.LS_CodeFileIntoChiFileInserted, run.Messages.Single().Item1);
                 Assert.Equal(run.FilePath("FR_MFR4200.c"), Path.GetFullPath(run.Messages.Single().Item3[0]));
             }
         }

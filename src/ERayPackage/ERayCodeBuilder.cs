@@ -493,7 +493,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                     reg.SetFieldValue("IBRH", Convert.ToUInt32(nCurBufferIndex));
                     WriteRegister(ctrl_name, "IBCR", 1);
 
-                    if (this.m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffers.ElementAt(nCurBufferIndex)).Value == EBufferDirection.Tx)
+                    if (this.m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffers.ElementAt(nCurBufferIndex)).Value == EBufferDirection.TX)
                     {
                         uint value1;
                         uint value2;
@@ -612,7 +612,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                         m_CodeFileCreator.FlushCode();
 
                         this.m_SendMessage(
-                                    MessageIDList.Message_700,
+                                    MessageIDList.LS_CodeFileIntoChiFileInserted,
                                     MessagePriority.High,
                                     this,
                                     this.m_ChiFilePath);

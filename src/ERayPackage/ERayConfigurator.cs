@@ -329,7 +329,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
 
                         buffer_x.SetFieldValue("MBI", Convert.ToUInt32(m_accessorObj.BusCfgCcBufferIfc.Data.BufferInterruptEnable.GetValue(ActiveBufferList.ElementAt(i))));
 
-                        if (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(ActiveBufferList.ElementAt(i)) == EBufferDirection.Tx)
+                        if (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(ActiveBufferList.ElementAt(i)) == EBufferDirection.TX)
                         {
                             switch (m_accessorObj.BusCfgCcBufferIfc.Data.BufferTransmissionMode.GetValue(ActiveBufferList.ElementAt(i)).Value)
                             {
@@ -346,10 +346,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
 
                         switch (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(ActiveBufferList.ElementAt(i)).Value)
                         {
-                            case EBufferDirection.Tx:
+                            case EBufferDirection.TX:
                                 buffer_x.SetFieldValue("CFG", Convert.ToUInt32(0x1));
                                 break;
-                            case EBufferDirection.Rx:
+                            case EBufferDirection.RX:
                                 buffer_x.SetFieldValue("CFG", Convert.ToUInt32(0x0));
                                 break;
                         }

@@ -72,7 +72,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Internal
 
             for (int i = 0; i < BuffersList.Count(); i++)
             {
-                if (accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(BuffersList.ElementAt(i)).Value == EBufferDirection.TRANSMIT)
+                if (accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(BuffersList.ElementAt(i)).Value == EBufferDirection.TX)
                 {
                     IObjectBase tempFrame = accessorObj.BusCfgCcBufferIfc.Relations.IsParentOfBusCfgFrame.Children(BuffersList.ElementAt(i)).First();
                     if (accessorObj.BusCfgFrameIfc.Data.IsHWDisableable.GetValue(tempFrame).Value)

@@ -244,7 +244,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 try
                 {
                     m_CodeFileCreator.FlushCode();
-                    m_SendMessage((MessageIDList)700, MessagePriority.Default, this, m_ChiFilePath);
+                    m_SendMessage(MessageIDList.LS_CodeFileIntoChiFileInserted, MessagePriority.Default, this, m_ChiFilePath);
                 }
                 catch (IncompletedCodeGenerationException ex)
                 {

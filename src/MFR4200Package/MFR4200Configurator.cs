@@ -497,7 +497,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 u = Convert.ToUInt32(m_accessorObj.BusCfgCcBufferIfc.Data.BufferNumber.GetValue(buffer).Value);
                 if (u >= m_VirtualCC.NumberOfBuffers)
                 {
-                    m_SendMessage(MessageIDList.ERR_BUFFERNUM, MessagePriority.ERR_REPORT, this, null);
+                    m_SendMessage(MessageIDList.ERR_BUFFERNUM, MessagePriority.Error, this, null);
                     throw new ArgumentException();
                 }
 
@@ -515,7 +515,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
 
                     switch (transmissionMode)
                     {
-                        case EBufferTransmissionMode.TT:
+                        case EBufferTransmissionMode.eSingleShot:
                             reg.SetFieldValue("TT", Convert.ToUInt16(1));
                             break;
                         default:
@@ -545,7 +545,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 if (m_VirtualCC.GetRegister("MCR0").GetFieldValue("CAE") != reg.GetFieldValue("CHA") &&
                     m_VirtualCC.GetRegister("MCR0").GetFieldValue("CBE") != reg.GetFieldValue("CHB"))
                 {
-                    m_SendMessage(MessageIDList.ERR_CHANGEACCESS, MessagePriority.ERR_REPORT, this, u.ToString(), CcNameIfc);
+                    m_SendMessage(MessageIDList.ERR_CHANGEACCESS, MessagePriority.Error, this, u.ToString(), CcNameIfc);
                     throw new ArgumentException();
                 }
                 #endregion
@@ -637,23 +637,23 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 {
                     if (u % 2 != 0)
                     {
-                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUFNUM, MessagePriority.ERR_REPORT, this, u.ToString(), CcNameIfc);
+                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUFNUM, MessagePriority.Error, this, u.ToString(), CcNameIfc);
                         throw new ArgumentException();
                     }
                     if (m_VirtualCC.GetRegister("HBFRID" + Convert.ToInt32(u + 1) + "R").GetFieldValue("ID") != 0)
                     {
-                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_ID, MessagePriority.ERR_REPORT, this, (u + 1).ToString(), CcNameIfc, u.ToString());
+                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_ID, MessagePriority.Error, this, (u + 1).ToString(), CcNameIfc, u.ToString());
                         throw new ArgumentException();
                     }
                     if (reg.GetFieldValue("CFG") != 1)
                     {
-                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_TX, MessagePriority.ERR_REPORT, this, u.ToString(), CcNameIfc);
+                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_TX, MessagePriority.Error, this, u.ToString(), CcNameIfc);
                         throw new ArgumentException();
                     }
                 }
                 if (m_VirtualCC.GetRegister("FSIZR").GetFieldValue("FSIZ") > u && m_VirtualCC.GetRegister("HBFRID" + u + "R").GetFieldValue("ID") != 0)
                 {
-                    m_SendMessage(MessageIDList.ERR_FIFO_NOTATTACHED, MessagePriority.ERR_REPORT, this, u.ToString(), CcNameIfc);
+                    m_SendMessage(MessageIDList.ERR_FIFO_NOTATTACHED, MessagePriority.Error, this, u.ToString(), CcNameIfc);
                     throw new ArgumentException();
                 }
             }
@@ -673,7 +673,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 }
                 if (slotNumber == -1)
                 {
-                    m_SendMessage(MessageIDList.ERR_NOSYNCINBUF, MessagePriority.ERR_REPORT, this, null);
+                    m_SendMessage(MessageIDList.ERR_NOSYNCINBUF, MessagePriority.Error, this, null);
                     throw new ArgumentException();
                 }
                 UInt16 crcVal = FrameHeaderCRCCalculation(sync, startup, Convert.ToUInt16(keySlot), m_VirtualCC.GetRegister("HBCCPL" + slotNumber + "R").GetFieldValue("LEN"));

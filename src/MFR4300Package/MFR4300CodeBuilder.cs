@@ -284,7 +284,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
 
             // Some optional declarations
             int nComCycleMuxPossible = (int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value;
-            if (nComCycleMuxPossible == (int)ESupportedCCType.et4300jazzhardware)
+            if (nComCycleMuxPossible == (int)ESupportedCCType.MFR4310)
             {
                 if (Convert.ToDouble(m_accessorObj.BusCfgClusterIfc.Data.Speed.GetValue(Cluster).Value) != 10d)
                 {
@@ -303,7 +303,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "	/* CC Configuration */");
 
             // Generation of optional lines of code depending on CC type and clsuter speed
-            if ((int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value == (int)ESupportedCCType.et4300jazzhardware)
+            if ((int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value == (int)ESupportedCCType.MFR4310)
             {
                 if (Convert.ToDouble(m_accessorObj.BusCfgClusterIfc.Data.Speed.GetValue(Cluster).Value) != 10d)
                 {
@@ -608,7 +608,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                     //Code file created successfully. Flush and include into chi file.
                     m_CodeFileCreator.FlushCode();
 
-                    m_SendMessage(MessageIDList.LS_CodeFileIntoChiFileInserted, MessagePriority.PriorityHigh, this, m_ChiFilePath);
+                    m_SendMessage(MessageIDList.LS_CodeFileIntoChiFileInserted, MessagePriority.High, this, m_ChiFilePath);
                 }
                 catch (IncompletedCodeGenerationException ex)
                 {

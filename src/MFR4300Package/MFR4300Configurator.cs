@@ -100,7 +100,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             reg_value.SetFieldValue("CHA", Convert.ToUInt16(blnMoreThanOneChannelIsUsed || !blnChannelB_IsUsed));
             reg_value.SetFieldValue("CHB", Convert.ToUInt16(blnMoreThanOneChannelIsUsed ? true : blnChannelB_IsUsed));
 
-            if (m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value == ESupportedCCType.eMildVersion_MFR4300)
+            if (m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value == ESupportedCCType.MFR4310)
             {
                 if (Convert.ToDouble(m_accessorObj.BusCfgClusterIfc.Data.Speed.GetValue(objCCClusterObj).Value) == 10)
                 {
@@ -352,7 +352,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 reg_value.SetFieldValue("LAST_MB_UTIL", i_MBUTIL_LAST);
             }
 
-            if (Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC)) == (UInt32)(ESupportedCCType.eMildVersion_MFR4300))
+            if (Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC)) == (UInt32)(ESupportedCCType.MFR4310))
             {
                 if (i_MB1_LAST >= 60)
                 {
@@ -426,10 +426,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
 
                 switch (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(objListCCBuffer.ElementAt(i)).Value)
                 {
-                    case EBufferDirection.eTransmit:
+                    case EBufferDirection.TX:
                         reg_value.SetFieldValue("MTD", Convert.ToUInt16(1));  // 1: Transmit
                         break;
-                    case EBufferDirection.eReceive:
+                    case EBufferDirection.RX:
                         reg_value.SetFieldValue("MTD", Convert.ToUInt16(0));  // 0: Receive
                         break;
                 }
@@ -438,7 +438,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
 
                 // Set MBCCFRn registers
                 reg_value = m_VirtualCC.GetRegister("MBCCFR" + actMB_Nr);
-                if (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(objListCCBuffer.ElementAt(i)).Value == EBufferDirection.eTransmit)
+                if (m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(objListCCBuffer.ElementAt(i)).Value == EBufferDirection.TX)
                 {
                     switch (m_accessorObj.BusCfgCcBufferIfc.Data.BufferTransmissionMode.GetValue(objListCCBuffer.ElementAt(i)).Value)
                     {
@@ -488,7 +488,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                     i_MB_IDX = Convert.ToUInt16(i_MB_IDX + CHA_SEG1 + CHB_SEG1);
                 }
 
-                if (Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC)) == (UInt32)(ESupportedCCType.eMildVersion_MFR4300))
+                if (Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC)) == (UInt32)(ESupportedCCType.MFR4310))
                 {
                     if (actMB_Nr >= 60)
                     {
@@ -563,7 +563,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             }
 
             reg_value = m_VirtualCC.GetRegister("MBSSUTR");
-            if (Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC)) == (UInt32)(ESupportedCCType.eMildVersion_MFR4300))
+            if (Convert.ToUInt32(m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC)) == (UInt32)(ESupportedCCType.MFR4310))
             {
                 if (i_MB1_LAST >= 60)
                 {
