@@ -33,9 +33,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator
             BusCfgShortNameAccessor = busCfgData.Entities.Element.Data.ShortName;
             BusCfgAbstractTaskIfc = busCfgData.Entities.AbstractTask;
             BusCfgChannelIfc = busCfgData.Entities.Channel;
-            BusCfgECUMembershiprIfc = busCfgData.Entities.ECUMembership;
+            BusCfgECUMembershipIfc = busCfgData.Entities.ECUMembership;
             BusCfgSignalInstanceIfc = busCfgData.Entities.SignalInstance;
-            BusCfgSignaIfc = busCfgData.Entities.Signal;
+            BusCfgSignalIfc = busCfgData.Entities.Signal;
             BusCfgLPDUIfc = busCfgData.Entities.LPDU;
             BusCfgRootIfc = busCfgData.Entities.Root;
 
@@ -52,7 +52,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator
             KMatrixSubFrameIfc = kMatrixData.Entities.SubFrame;
             KMatrixOutPortIfc = kMatrixData.Entities.OutPort;
             KMatrixSignalIfc = kMatrixData.Entities.Signal;
-            KMatrixSignaInstancelIfc = kMatrixData.Entities.SignalInstance;
+            KMatrixSignalInstanceIfc = kMatrixData.Entities.SignalInstance;
             KMatrixCodingIfc = kMatrixData.Entities.Coding;
             KMatrixShortNameAccessor = kMatrixData.Entities.Element.Data.ShortName;
             KMatrixECUIfc = kMatrixData.Entities.ECU;
@@ -65,7 +65,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator
         internal IBusCfgApplicationTask BusCfgApplicationTaskIfc { get; private set; }
         internal IBusCfgGroundStateTask BusCfgGroundStateTaskIfc { get; private set; }
         internal IBusCfgCluster BusCfgClusterIfc { get; private set; }
-        internal IBusCfgECUMembership BusCfgECUMembershiprIfc { get; private set; }
+        internal IBusCfgECUMembership BusCfgECUMembershipIfc { get; private set; }
         internal IBusCfgRoot BusCfgRootIfc { get; private set; }
         internal IBusCfgData BusCfgDataIfc { get; private set; }
         internal IBusCfgECU BusCfgEcuIfc { get; private set; }
@@ -78,7 +78,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator
         internal IBusCfgOutPort BusCfgOutPortIfc { get; private set; }
         internal IBusCfgInPort BusCfgInPortIfc { get; private set; }
         internal IBusCfgSignalInstance BusCfgSignalInstanceIfc { get; private set; }
-        internal IBusCfgSignal BusCfgSignaIfc { get; private set; }
+        internal IBusCfgSignal BusCfgSignalIfc { get; private set; }
         internal IDataAccessor<string> BusCfgIdAccessor { get; private set; }
         internal IDataAccessor<string> BusCfgShortNameAccessor { get; private set; }
         internal IBusCfgLPDU BusCfgLPDUIfc { get; private set; }
@@ -96,7 +96,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator
         internal IKMatrixOutPort KMatrixOutPortIfc { get; private set; }
         internal IKMatrixChannel KMatrixChannelIfc { get; private set; }
         internal IKMatrixFrameMultiplexer KMatrixFrameMultiplexerIfc { get; private set; }
-        internal IKMatrixSignalInstance KMatrixSignaInstancelIfc { get; private set; }
+        internal IKMatrixSignalInstance KMatrixSignalInstanceIfc { get; private set; }
         internal IKMatrixCoding KMatrixCodingIfc { get; private set; }
         internal IDataAccessor<string> KMatrixShortNameAccessor { get; private set; }
         internal IKMatrixECU KMatrixECUIfc { get; private set; }

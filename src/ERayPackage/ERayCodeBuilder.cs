@@ -83,8 +83,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             uint regValue = 0;
             string regVal;
 
-            string shortDescription = reg.GetRegDescription();
-            string longDescription = reg.GetName();
+            string description = reg.GetRegDescription();
+            string registerName = reg.GetName();
 
             // Read the value of the specified CC register.
             m_VirtualCC.MemoryRead(address, ref regValue);
@@ -97,10 +97,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             switch (DescriptionLevel)
             {
                 case 1:
-                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + longDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + registerName + "*/");
                     break;
                 case 2:
-                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + shortDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + description + "*/");
                     break;
                 default:
                     m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");");
@@ -125,8 +125,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             uint regValue = 0;
             string regVal;
 
-            string shortDescription = reg.GetRegDescription();
-            string longDescription = reg.GetName();
+            string description = reg.GetRegDescription();
+            string registerName = reg.GetName();
 
             // Read the value of the specified CC register.
             m_VirtualCC.MemoryRead(address, ref regValue);
@@ -139,10 +139,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             switch (DescriptionLevel)
             {
                 case 1:
-                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + longDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + registerName + "*/");
                     break;
                 case 2:
-                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + shortDescription + "*/");
+                    m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");\t/*" + description + "*/");
                     break;
                 default:
                     m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "\t\tdsflexray_ctrl_write32(" + ctrlName + ", " + regAdd + ", " + regVal + ");");
@@ -588,7 +588,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
         /// <param name="CC">Current CC.</param>
         public override void GenerateCode(IObjectBase CC)
         {
-            bool b = true;
+            bool success = true;
 
             Exception exc = null;
 
@@ -599,13 +599,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             }
             catch (Exception e)
             {
-                b = false;
+                success = false;
                 m_CodeFileCreator.DeleteCodeFile(m_ChiFile);
                 throw new IncompletedCodeGenerationException(e);
             }
             finally
             {
-                if (b)
+                if (success)
                 {
                     try
                     {

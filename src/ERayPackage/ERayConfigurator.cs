@@ -50,14 +50,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
         private void ConfigureDefaultSettings(IObjectBase CC)
         {
             Register<uint> SUCC1;
-            bool singleChannelUNUSED = CommonDMChecker.MoreThanOneChannelIsUsed(m_KMatrixData);
+            bool moreThanOneChannelIsUsed = CommonDMChecker.MoreThanOneChannelIsUsed(m_KMatrixData);
             bool channelBIsUsed = CommonDMChecker.IsChannelB_Used(m_KMatrixData);
             // SUCC1
             SUCC1 = m_VirtualCC.GetRegister("SUCC1");
-            SUCC1.SetFieldValue("CCHB", Convert.ToUInt32(singleChannelUNUSED || channelBIsUsed));
-            SUCC1.SetFieldValue("CCHA", Convert.ToUInt32(singleChannelUNUSED || !(channelBIsUsed)));
-            SUCC1.SetFieldValue("MTSB", Convert.ToUInt32(singleChannelUNUSED || channelBIsUsed));
-            SUCC1.SetFieldValue("MTSA", Convert.ToUInt32(singleChannelUNUSED || !(channelBIsUsed)));
+            SUCC1.SetFieldValue("CCHB", Convert.ToUInt32(moreThanOneChannelIsUsed || channelBIsUsed));
+            SUCC1.SetFieldValue("CCHA", Convert.ToUInt32(moreThanOneChannelIsUsed || !(channelBIsUsed)));
+            SUCC1.SetFieldValue("MTSB", Convert.ToUInt32(moreThanOneChannelIsUsed || channelBIsUsed));
+            SUCC1.SetFieldValue("MTSA", Convert.ToUInt32(moreThanOneChannelIsUsed || !(channelBIsUsed)));
             SUCC1.SetFieldValue("HCSE", Convert.ToUInt32(true));
             SUCC1.SetFieldValue("TSM", Convert.ToUInt32(false));
             SUCC1.SetFieldValue("PTA", Convert.ToUInt32(0));

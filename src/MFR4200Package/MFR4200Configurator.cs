@@ -98,19 +98,19 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
 
             #region Timer Settings
 
-            Register<UInt16> MOCR = m_VirtualCC.GetRegister("TICR0CS");
+            Register<UInt16> TICR0CS = m_VirtualCC.GetRegister("TICR0CS");
             defaultValue = 0;
-            MOCR.SetFieldValue("BCT", Convert.ToUInt16(defaultValue));
+            TICR0CS.SetFieldValue("BCT", Convert.ToUInt16(defaultValue));
             defaultValue = 0;
-            MOCR.SetFieldValue("CR", Convert.ToUInt16(defaultValue));
+            TICR0CS.SetFieldValue("CR", Convert.ToUInt16(defaultValue));
             defaultValue = 0;
             m_VirtualCC.MemoryWrite("TICR0MO", Convert.ToUInt16(defaultValue));
 
-            Register<UInt16> OCR = m_VirtualCC.GetRegister("TICR1CS");
+            Register<UInt16> TICR1CS = m_VirtualCC.GetRegister("TICR1CS");
             defaultValue = 0;
-            OCR.SetFieldValue("BCT", Convert.ToUInt16(defaultValue));
+            TICR1CS.SetFieldValue("BCT", Convert.ToUInt16(defaultValue));
             defaultValue = 0;
-            OCR.SetFieldValue("CR", Convert.ToUInt16(defaultValue));
+            TICR1CS.SetFieldValue("CR", Convert.ToUInt16(defaultValue));
             defaultValue = 0;
             m_VirtualCC.MemoryWrite("TICR1MO", Convert.ToUInt16(defaultValue));
 
@@ -205,22 +205,22 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             defaultValue = 0;
             m_VirtualCC.MemoryWrite("ERCR", Convert.ToUInt16(defaultValue));
 
-            Register<UInt16> SCR = m_VirtualCC.GetRegister("ECCR");
+            Register<UInt16> ECCR = m_VirtualCC.GetRegister("ECCR");
             mandatory = false;
-            SCR.SetFieldValue("EOCE", Convert.ToUInt16(mandatory));
+            ECCR.SetFieldValue("EOCE", Convert.ToUInt16(mandatory));
             defaultValue = 0;
-            SCR.SetFieldValue("EOCA", Convert.ToUInt16(defaultValue));
+            ECCR.SetFieldValue("EOCA", Convert.ToUInt16(defaultValue));
             mandatory = false;
-            SCR.SetFieldValue("ERCE", Convert.ToUInt16(mandatory));
+            ECCR.SetFieldValue("ERCE", Convert.ToUInt16(mandatory));
             defaultValue = 0;
-            SCR.SetFieldValue("ERCA", Convert.ToUInt16(defaultValue));
+            ECCR.SetFieldValue("ERCA", Convert.ToUInt16(defaultValue));
             #endregion
 
             #region Switch Control Register
-            Register<UInt16> SWR = m_VirtualCC.GetRegister("SWCTRLR");
+            Register<UInt16> SWCTRLR = m_VirtualCC.GetRegister("SWCTRLR");
             defaultValue = 0;
-            SWR.SetFieldValue("CHA", Convert.ToUInt16(defaultValue));
-            SWR.SetFieldValue("CHB", Convert.ToUInt16(defaultValue));
+            SWCTRLR.SetFieldValue("CHA", Convert.ToUInt16(defaultValue));
+            SWCTRLR.SetFieldValue("CHB", Convert.ToUInt16(defaultValue));
             #endregion
 
             #region MCR0
@@ -257,20 +257,20 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             Int32 val = 0;
             UInt16 gNumberOfMicroticks = 0;
             string name;
-            char portA;
+            char channelName;
             Register<UInt16> reg;
             EBufferDirection bDir;
 
             IObjectBase channel = m_accessorObj.BusCfgDataCcIfc.Relations.IsChildOfBusCfgChannel.Children(CC).First<IObjectBase>();
-            string CcNameIfc = m_accessorObj.BusCfgShortNameAccessor.GetValue(CC);
+            string ccName = m_accessorObj.BusCfgShortNameAccessor.GetValue(CC);
             IObjectBase cluster = m_accessorObj.BusCfgChannelIfc.Relations.IsChildOfBusCfgCluster.Children(channel).First<IObjectBase>();
-            System.Collections.IEnumerable c = m_accessorObj.BusCfgDataCcIfc.Relations.IsParentOfBusCfgCCBuffer.Children(CC);
+            System.Collections.IEnumerable buffers = m_accessorObj.BusCfgDataCcIfc.Relations.IsParentOfBusCfgCCBuffer.Children(CC);
             #endregion
 
             #region MCR0 Register
             reg = m_VirtualCC.GetRegister("MCR0");
-            portA = m_accessorObj.BusCfgChannelIfc.Data.FlexRayChannelName.GetValue(channel).Value;
-            switch (portA)
+            channelName = m_accessorObj.BusCfgChannelIfc.Data.FlexRayChannelName.GetValue(channel).Value;
+            switch (channelName)
             {
                 case 'A':
                     reg.SetFieldValue("CAE", Convert.ToUInt16(1));
@@ -492,7 +492,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             #endregion
 
             #region ConfigureXMFRBufferRegister(22)
-            foreach (IObjectBase buffer in c)
+            foreach (IObjectBase buffer in buffers)
             {
                 u = Convert.ToUInt32(m_accessorObj.BusCfgCcBufferIfc.Data.BufferNumber.GetValue(buffer).Value);
                 if (u >= m_VirtualCC.NumberOfBuffers)
@@ -503,8 +503,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
 
                 #region Buffer Configuration and Control Register
                 reg = m_VirtualCC.GetRegister("BUFCS" + u + "R");
-                EBufferDirection UIFCCTransfer= m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffer).Value;
-                if(UIFCCTransfer == EBufferDirection.RX)
+                EBufferDirection bufferDirection= m_accessorObj.BusCfgCcBufferIfc.Data.BufferDirection.GetValue(buffer).Value;
+                if(bufferDirection == EBufferDirection.RX)
                     reg.SetFieldValue("CFG", Convert.ToUInt16(0));
                 else
                     reg.SetFieldValue("CFG", Convert.ToUInt16(1));
@@ -524,8 +524,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                     }
                 }
                 #region BUFCS (CHA CHB)
-                portA = Convert.ToChar(m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(buffer));
-                switch (portA)
+                channelName = Convert.ToChar(m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(buffer));
+                switch (channelName)
                 {
                     case 'A':
                         reg.SetFieldValue("CHA", Convert.ToUInt16(1));
@@ -545,7 +545,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 if (m_VirtualCC.GetRegister("MCR0").GetFieldValue("CAE") != reg.GetFieldValue("CHA") &&
                     m_VirtualCC.GetRegister("MCR0").GetFieldValue("CBE") != reg.GetFieldValue("CHB"))
                 {
-                    m_SendMessage(MessageIDList.ERR_CHANGEACCESS, MessagePriority.Error, this, u.ToString(), CcNameIfc);
+                    m_SendMessage(MessageIDList.ERR_CHANGEACCESS, MessagePriority.Error, this, u.ToString(), ccName);
                     throw new ArgumentException();
                 }
                 #endregion
@@ -637,23 +637,23 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 {
                     if (u % 2 != 0)
                     {
-                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUFNUM, MessagePriority.Error, this, u.ToString(), CcNameIfc);
+                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUFNUM, MessagePriority.Error, this, u.ToString(), ccName);
                         throw new ArgumentException();
                     }
                     if (m_VirtualCC.GetRegister("HBFRID" + Convert.ToInt32(u + 1) + "R").GetFieldValue("ID") != 0)
                     {
-                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_ID, MessagePriority.Error, this, (u + 1).ToString(), CcNameIfc, u.ToString());
+                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_ID, MessagePriority.Error, this, (u + 1).ToString(), ccName, u.ToString());
                         throw new ArgumentException();
                     }
                     if (reg.GetFieldValue("CFG") != 1)
                     {
-                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_TX, MessagePriority.Error, this, u.ToString(), CcNameIfc);
+                        m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_TX, MessagePriority.Error, this, u.ToString(), ccName);
                         throw new ArgumentException();
                     }
                 }
                 if (m_VirtualCC.GetRegister("FSIZR").GetFieldValue("FSIZ") > u && m_VirtualCC.GetRegister("HBFRID" + u + "R").GetFieldValue("ID") != 0)
                 {
-                    m_SendMessage(MessageIDList.ERR_FIFO_NOTATTACHED, MessagePriority.Error, this, u.ToString(), CcNameIfc);
+                    m_SendMessage(MessageIDList.ERR_FIFO_NOTATTACHED, MessagePriority.Error, this, u.ToString(), ccName);
                     throw new ArgumentException();
                 }
             }

@@ -283,8 +283,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "{");
 
             // Some optional declarations
-            int nComCycleMuxPossible = (int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value;
-            if (nComCycleMuxPossible == (int)ESupportedCCType.MFR4310)
+            int nCCType = (int)m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value;
+            if (nCCType == (int)ESupportedCCType.MFR4310)
             {
                 if (Convert.ToDouble(m_accessorObj.BusCfgClusterIfc.Data.Speed.GetValue(Cluster).Value) != 10d)
                 {

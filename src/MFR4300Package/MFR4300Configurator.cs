@@ -81,7 +81,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
         {
             UInt32 tmp_register;
             Int32 tmp;
-            string CGstrTmp;
+            string szChannel;
             VirtualCC.Register<UInt16> reg_value;
 
             bool blnMoreThanOneChannelIsUsed = CommonDMChecker.MoreThanOneChannelIsUsed(m_KMatrixData);
@@ -374,9 +374,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             foreach (IObjectBase objCCBuffer in objListCCBuffer)
             {
                 UInt16 actMB_Nr_Idx = Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.BufferNumber.GetValue(objCCBuffer));
-                CGstrTmp = Convert.ToString(m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(objCCBuffer));
+                szChannel = Convert.ToString(m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(objCCBuffer));
 
-                switch (CGstrTmp.ToUpper())
+                switch (szChannel.ToUpper())
                 {
                     case "A":
                         if (actMB_Nr_Idx <= i_MB1_LAST)
@@ -451,8 +451,8 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                     }
                 }
 
-                CGstrTmp = Convert.ToString(m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(objListCCBuffer.ElementAt(i)));
-                switch (CGstrTmp.ToUpper())
+                szChannel = Convert.ToString(m_accessorObj.BusCfgCcBufferIfc.Data.Channel.GetValue(objListCCBuffer.ElementAt(i)));
+                switch (szChannel.ToUpper())
                 {
                     case "A":
                         reg_value.SetFieldValue("CHA", Convert.ToUInt16(1));
@@ -503,11 +503,11 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 reg_value = m_VirtualCC.GetRegister("MBIDXR" + actMB_Nr);
                 reg_value.SetFieldValue("MBIDX", Convert.ToUInt16(i_MB_IDX));
 
-                UInt16 tmp_srcRsrcBlckEntry_FID = Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.SlotId.GetValue(objListCCBuffer.ElementAt(i)));
+                UInt16 usiSlotId = Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.SlotId.GetValue(objListCCBuffer.ElementAt(i)));
 
                 // Frame header modifications
                 reg_value = m_VirtualCC.GetRegister("FMFH1" + i_MB_IDX);
-                reg_value.SetFieldValue("FID", tmp_srcRsrcBlckEntry_FID);
+                reg_value.SetFieldValue("FID", usiSlotId);
 
                 // Frame header modifications
                 reg_value = m_VirtualCC.GetRegister("FMFH2" + i_MB_IDX);
@@ -517,13 +517,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 reg_value = m_VirtualCC.GetRegister("FMFH3" + i_MB_IDX);
                 UInt16 usiHCRC;
 
-                if (tmp_srcRsrcBlckEntry_FID == usiKeyslotId)
+                if (usiSlotId == usiKeyslotId)
                 {
-                    usiHCRC = FrameHeaderCRCCalculation(blnKeySlotUsedForSync, blnKeySlotUsedForStartup, tmp_srcRsrcBlckEntry_FID, Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.PayloadLength.GetValue(objListCCBuffer.ElementAt(i))));
+                    usiHCRC = FrameHeaderCRCCalculation(blnKeySlotUsedForSync, blnKeySlotUsedForStartup, usiSlotId, Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.PayloadLength.GetValue(objListCCBuffer.ElementAt(i))));
                 }
                 else
                 {
-                    usiHCRC = FrameHeaderCRCCalculation(false, false, tmp_srcRsrcBlckEntry_FID, Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.PayloadLength.GetValue(objListCCBuffer.ElementAt(i))));
+                    usiHCRC = FrameHeaderCRCCalculation(false, false, usiSlotId, Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.PayloadLength.GetValue(objListCCBuffer.ElementAt(i))));
                 }
 
                 reg_value.SetFieldValue("HDCRC", usiHCRC);
