@@ -20,212 +20,212 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
         public override void CreateRegisterFactory(ref IDictionary<uint, Register<uint>> RegisterAddressMap, ref IDictionary<string, Register<uint>> RegisterNameMap)
         {
             // LCK
-            m_Register = new Register<uint>("LCK", (uint)0x000000FF, 28, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("LCK", 0x000000FF, 28, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Lock Register");
-            m_Register.DefineField("CLK", (uint)0x000000FF, 0);
+            m_Register.DefineField("CLK", 0x000000FF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // EIR
-            m_Register = new Register<uint>("EIR", (uint)0x07070FFF, 32, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("EIR", 0x07070FFF, 32, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Error Interrupt Register");
-            m_Register.DefineField("TABB", (uint)0x0400_0000, 26);
-            m_Register.DefineField("LTVB", (uint)0x0200_0000, 25);
-            m_Register.DefineField("EDB", (uint)0x0100_0000, 24);
-            m_Register.DefineField("TABA", (uint)0x0004_0000, 18);
-            m_Register.DefineField("LTVA", (uint)0x0002_0000, 17);
-            m_Register.DefineField("EDA", (uint)0x0001_0000, 16);
-            m_Register.DefineField("MHF", (uint)0x0000_0800, 11);
-            m_Register.DefineField("IOBA", (uint)0x0000_0400, 10);
-            m_Register.DefineField("IIBA", (uint)0x0000_0200, 9);
-            m_Register.DefineField("EFA", (uint)0x0000_0100, 8);
-            m_Register.DefineField("RFO", (uint)0x0000_0080, 7);
-            m_Register.DefineField("PERR", (uint)0x0000_0040, 6);
-            m_Register.DefineField("CCL", (uint)0x0000_0020, 5);
-            m_Register.DefineField("CCF", (uint)0x0000_0010, 4);
-            m_Register.DefineField("SFO", (uint)0x0000_0008, 3);
-            m_Register.DefineField("SFBM", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CNA", (uint)0x0000_0002, 1);
-            m_Register.DefineField("PEMC", (uint)0x0000_0001, 0);
+            m_Register.DefineField("TABB", 0x0400_0000, 26);
+            m_Register.DefineField("LTVB", 0x0200_0000, 25);
+            m_Register.DefineField("EDB", 0x0100_0000, 24);
+            m_Register.DefineField("TABA", 0x0004_0000, 18);
+            m_Register.DefineField("LTVA", 0x0002_0000, 17);
+            m_Register.DefineField("EDA", 0x0001_0000, 16);
+            m_Register.DefineField("MHF", 0x0000_0800, 11);
+            m_Register.DefineField("IOBA", 0x0000_0400, 10);
+            m_Register.DefineField("IIBA", 0x0000_0200, 9);
+            m_Register.DefineField("EFA", 0x0000_0100, 8);
+            m_Register.DefineField("RFO", 0x0000_0080, 7);
+            m_Register.DefineField("PERR", 0x0000_0040, 6);
+            m_Register.DefineField("CCL", 0x0000_0020, 5);
+            m_Register.DefineField("CCF", 0x0000_0010, 4);
+            m_Register.DefineField("SFO", 0x0000_0008, 3);
+            m_Register.DefineField("SFBM", 0x0000_0004, 2);
+            m_Register.DefineField("CNA", 0x0000_0002, 1);
+            m_Register.DefineField("PEMC", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SIR
-            m_Register = new Register<uint>("SIR", (uint)0x0303FFFF, 36, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("SIR", 0x0303FFFF, 36, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Status Interrupt Register");
-            m_Register.DefineField("MTSB", (uint)0x0200_0000, 25);
-            m_Register.DefineField("WUPB", (uint)0x0100_0000, 24);
-            m_Register.DefineField("MTSA", (uint)0x0002_0000, 17);
-            m_Register.DefineField("WUPA", (uint)0x0001_0000, 16);
-            m_Register.DefineField("SDS", (uint)0x0000_8000, 15);
-            m_Register.DefineField("MBSI", (uint)0x0000_4000, 14);
-            m_Register.DefineField("SUCS", (uint)0x0000_2000, 13);
-            m_Register.DefineField("SWE", (uint)0x0000_1000, 12);
-            m_Register.DefineField("TOBC", (uint)0x0000_0800, 11);
-            m_Register.DefineField("TIBC", (uint)0x0000_0400, 10);
-            m_Register.DefineField("TI1", (uint)0x0000_0200, 9);
-            m_Register.DefineField("TI0", (uint)0x0000_0100, 8);
-            m_Register.DefineField("NMVC", (uint)0x0000_0080, 7);
-            m_Register.DefineField("RFCL", (uint)0x0000_0040, 6);
-            m_Register.DefineField("RFNE", (uint)0x0000_0020, 5);
-            m_Register.DefineField("RXI", (uint)0x0000_0010, 4);
-            m_Register.DefineField("TXI", (uint)0x0000_0008, 3);
-            m_Register.DefineField("CYCS", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CAS", (uint)0x0000_0002, 1);
-            m_Register.DefineField("WST", (uint)0x0000_0001, 0);
+            m_Register.DefineField("MTSB", 0x0200_0000, 25);
+            m_Register.DefineField("WUPB", 0x0100_0000, 24);
+            m_Register.DefineField("MTSA", 0x0002_0000, 17);
+            m_Register.DefineField("WUPA", 0x0001_0000, 16);
+            m_Register.DefineField("SDS", 0x0000_8000, 15);
+            m_Register.DefineField("MBSI", 0x0000_4000, 14);
+            m_Register.DefineField("SUCS", 0x0000_2000, 13);
+            m_Register.DefineField("SWE", 0x0000_1000, 12);
+            m_Register.DefineField("TOBC", 0x0000_0800, 11);
+            m_Register.DefineField("TIBC", 0x0000_0400, 10);
+            m_Register.DefineField("TI1", 0x0000_0200, 9);
+            m_Register.DefineField("TI0", 0x0000_0100, 8);
+            m_Register.DefineField("NMVC", 0x0000_0080, 7);
+            m_Register.DefineField("RFCL", 0x0000_0040, 6);
+            m_Register.DefineField("RFNE", 0x0000_0020, 5);
+            m_Register.DefineField("RXI", 0x0000_0010, 4);
+            m_Register.DefineField("TXI", 0x0000_0008, 3);
+            m_Register.DefineField("CYCS", 0x0000_0004, 2);
+            m_Register.DefineField("CAS", 0x0000_0002, 1);
+            m_Register.DefineField("WST", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // EILS
-            m_Register = new Register<uint>("EILS", (uint)0x07070FFF, 40, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("EILS", 0x07070FFF, 40, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Error Interrupt Line Select");
-            m_Register.DefineField("TABBL", (uint)0x0400_0000, 26);
-            m_Register.DefineField("LTVBL", (uint)0x0200_0000, 25);
-            m_Register.DefineField("EDBL", (uint)0x0100_0000, 24);
-            m_Register.DefineField("TABAL", (uint)0x0004_0000, 18);
-            m_Register.DefineField("LTVAL", (uint)0x0002_0000, 17);
-            m_Register.DefineField("EDAL", (uint)0x0001_0000, 16);
-            m_Register.DefineField("MHFL", (uint)0x0000_0800, 11);
-            m_Register.DefineField("IOBAL", (uint)0x0000_0400, 10);
-            m_Register.DefineField("IIBAL", (uint)0x0000_0200, 9);
-            m_Register.DefineField("EFAL", (uint)0x0000_0100, 8);
-            m_Register.DefineField("RFOL", (uint)0x0000_0080, 7);
-            m_Register.DefineField("PERRL", (uint)0x0000_0040, 6);
-            m_Register.DefineField("CCLL", (uint)0x0000_0020, 5);
-            m_Register.DefineField("CCFL", (uint)0x0000_0010, 4);
-            m_Register.DefineField("SFOL", (uint)0x0000_0008, 3);
-            m_Register.DefineField("SFBML", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CNAL", (uint)0x0000_0002, 1);
-            m_Register.DefineField("PEMCL", (uint)0x0000_0001, 0);
+            m_Register.DefineField("TABBL", 0x0400_0000, 26);
+            m_Register.DefineField("LTVBL", 0x0200_0000, 25);
+            m_Register.DefineField("EDBL", 0x0100_0000, 24);
+            m_Register.DefineField("TABAL", 0x0004_0000, 18);
+            m_Register.DefineField("LTVAL", 0x0002_0000, 17);
+            m_Register.DefineField("EDAL", 0x0001_0000, 16);
+            m_Register.DefineField("MHFL", 0x0000_0800, 11);
+            m_Register.DefineField("IOBAL", 0x0000_0400, 10);
+            m_Register.DefineField("IIBAL", 0x0000_0200, 9);
+            m_Register.DefineField("EFAL", 0x0000_0100, 8);
+            m_Register.DefineField("RFOL", 0x0000_0080, 7);
+            m_Register.DefineField("PERRL", 0x0000_0040, 6);
+            m_Register.DefineField("CCLL", 0x0000_0020, 5);
+            m_Register.DefineField("CCFL", 0x0000_0010, 4);
+            m_Register.DefineField("SFOL", 0x0000_0008, 3);
+            m_Register.DefineField("SFBML", 0x0000_0004, 2);
+            m_Register.DefineField("CNAL", 0x0000_0002, 1);
+            m_Register.DefineField("PEMCL", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SILS
-            m_Register = new Register<uint>("SILS", (uint)0x0303FFFF, 44, (uint)0x0303FFFF, m_SendMessage);
+            m_Register = new Register<uint>("SILS", 0x0303FFFF, 44, 0x0303FFFF, m_SendMessage);
             m_Register.SetRegDescription("Status Interrupt Line Select");
-            m_Register.DefineField("MTSBL", (uint)0x0200_0000, 25);
-            m_Register.DefineField("WUPBL", (uint)0x0100_0000, 24);
-            m_Register.DefineField("MTSAL", (uint)0x0002_0000, 17);
-            m_Register.DefineField("WUPAL", (uint)0x0001_0000, 16);
-            m_Register.DefineField("SDSL", (uint)0x0000_8000, 15);
-            m_Register.DefineField("MBSIL", (uint)0x0000_4000, 14);
-            m_Register.DefineField("SUCSL", (uint)0x0000_2000, 13);
-            m_Register.DefineField("SWEL", (uint)0x0000_1000, 12);
-            m_Register.DefineField("TOBCL", (uint)0x0000_0800, 11);
-            m_Register.DefineField("TIBCL", (uint)0x0000_0400, 10);
-            m_Register.DefineField("TI1L", (uint)0x0000_0200, 9);
-            m_Register.DefineField("TI0L", (uint)0x0000_0100, 8);
-            m_Register.DefineField("NMVCL", (uint)0x0000_0080, 7);
-            m_Register.DefineField("RFCLL", (uint)0x0000_0040, 6);
-            m_Register.DefineField("RFNEL", (uint)0x0000_0020, 5);
-            m_Register.DefineField("RXIL", (uint)0x0000_0010, 4);
-            m_Register.DefineField("TXIL", (uint)0x0000_0008, 3);
-            m_Register.DefineField("CYCSL", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CASL", (uint)0x0000_0002, 1);
-            m_Register.DefineField("WSTL", (uint)0x0000_0001, 0);
+            m_Register.DefineField("MTSBL", 0x0200_0000, 25);
+            m_Register.DefineField("WUPBL", 0x0100_0000, 24);
+            m_Register.DefineField("MTSAL", 0x0002_0000, 17);
+            m_Register.DefineField("WUPAL", 0x0001_0000, 16);
+            m_Register.DefineField("SDSL", 0x0000_8000, 15);
+            m_Register.DefineField("MBSIL", 0x0000_4000, 14);
+            m_Register.DefineField("SUCSL", 0x0000_2000, 13);
+            m_Register.DefineField("SWEL", 0x0000_1000, 12);
+            m_Register.DefineField("TOBCL", 0x0000_0800, 11);
+            m_Register.DefineField("TIBCL", 0x0000_0400, 10);
+            m_Register.DefineField("TI1L", 0x0000_0200, 9);
+            m_Register.DefineField("TI0L", 0x0000_0100, 8);
+            m_Register.DefineField("NMVCL", 0x0000_0080, 7);
+            m_Register.DefineField("RFCLL", 0x0000_0040, 6);
+            m_Register.DefineField("RFNEL", 0x0000_0020, 5);
+            m_Register.DefineField("RXIL", 0x0000_0010, 4);
+            m_Register.DefineField("TXIL", 0x0000_0008, 3);
+            m_Register.DefineField("CYCSL", 0x0000_0004, 2);
+            m_Register.DefineField("CASL", 0x0000_0002, 1);
+            m_Register.DefineField("WSTL", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // EIES
-            m_Register = new Register<uint>("EIES", (uint)0x07070FFF, 48, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("EIES", 0x07070FFF, 48, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Error Interrupt Enable Set");
-            m_Register.DefineField("TABBE", (uint)0x0400_0000, 26);
-            m_Register.DefineField("LTVBE", (uint)0x0200_0000, 25);
-            m_Register.DefineField("EDBE", (uint)0x0100_0000, 24);
-            m_Register.DefineField("TABAE", (uint)0x0004_0000, 18);
-            m_Register.DefineField("LTVAE", (uint)0x0002_0000, 17);
-            m_Register.DefineField("EDAE", (uint)0x0001_0000, 16);
-            m_Register.DefineField("MHFE", (uint)0x0000_0800, 11);
-            m_Register.DefineField("IOBAE", (uint)0x0000_0400, 10);
-            m_Register.DefineField("IIBAE", (uint)0x0000_0200, 9);
-            m_Register.DefineField("EFAE", (uint)0x0000_0100, 8);
-            m_Register.DefineField("RFOE", (uint)0x0000_0080, 7);
-            m_Register.DefineField("PERRE", (uint)0x0000_0040, 6);
-            m_Register.DefineField("CCLE", (uint)0x0000_0020, 5);
-            m_Register.DefineField("CCFE", (uint)0x0000_0010, 4);
-            m_Register.DefineField("SFOE", (uint)0x0000_0008, 3);
-            m_Register.DefineField("SFBME", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CNAE", (uint)0x0000_0002, 1);
-            m_Register.DefineField("PEMCE", (uint)0x0000_0001, 0);
+            m_Register.DefineField("TABBE", 0x0400_0000, 26);
+            m_Register.DefineField("LTVBE", 0x0200_0000, 25);
+            m_Register.DefineField("EDBE", 0x0100_0000, 24);
+            m_Register.DefineField("TABAE", 0x0004_0000, 18);
+            m_Register.DefineField("LTVAE", 0x0002_0000, 17);
+            m_Register.DefineField("EDAE", 0x0001_0000, 16);
+            m_Register.DefineField("MHFE", 0x0000_0800, 11);
+            m_Register.DefineField("IOBAE", 0x0000_0400, 10);
+            m_Register.DefineField("IIBAE", 0x0000_0200, 9);
+            m_Register.DefineField("EFAE", 0x0000_0100, 8);
+            m_Register.DefineField("RFOE", 0x0000_0080, 7);
+            m_Register.DefineField("PERRE", 0x0000_0040, 6);
+            m_Register.DefineField("CCLE", 0x0000_0020, 5);
+            m_Register.DefineField("CCFE", 0x0000_0010, 4);
+            m_Register.DefineField("SFOE", 0x0000_0008, 3);
+            m_Register.DefineField("SFBME", 0x0000_0004, 2);
+            m_Register.DefineField("CNAE", 0x0000_0002, 1);
+            m_Register.DefineField("PEMCE", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // EIER
-            m_Register = new Register<uint>("EIER", (uint)0x07070FFF, 52, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("EIER", 0x07070FFF, 52, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Error Interrupt Enable Reset");
-            m_Register.DefineField("TABBE", (uint)0x0400_0000, 26);
-            m_Register.DefineField("LTVBE", (uint)0x0200_0000, 25);
-            m_Register.DefineField("EDBE", (uint)0x0100_0000, 24);
-            m_Register.DefineField("TABAE", (uint)0x0004_0000, 18);
-            m_Register.DefineField("LTVAE", (uint)0x0002_0000, 17);
-            m_Register.DefineField("EDAE", (uint)0x0001_0000, 16);
-            m_Register.DefineField("MHFE", (uint)0x0000_0800, 11);
-            m_Register.DefineField("IOBAE", (uint)0x0000_0400, 10);
-            m_Register.DefineField("IIBAE", (uint)0x0000_0200, 9);
-            m_Register.DefineField("EFAE", (uint)0x0000_0100, 8);
-            m_Register.DefineField("RFOE", (uint)0x0000_0080, 7);
-            m_Register.DefineField("PERRE", (uint)0x0000_0040, 6);
-            m_Register.DefineField("CCLE", (uint)0x0000_0020, 5);
-            m_Register.DefineField("CCFE", (uint)0x0000_0010, 4);
-            m_Register.DefineField("SFOE", (uint)0x0000_0008, 3);
-            m_Register.DefineField("SFBME", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CNAE", (uint)0x0000_0002, 1);
-            m_Register.DefineField("PEMCE", (uint)0x0000_0001, 0);
+            m_Register.DefineField("TABBE", 0x0400_0000, 26);
+            m_Register.DefineField("LTVBE", 0x0200_0000, 25);
+            m_Register.DefineField("EDBE", 0x0100_0000, 24);
+            m_Register.DefineField("TABAE", 0x0004_0000, 18);
+            m_Register.DefineField("LTVAE", 0x0002_0000, 17);
+            m_Register.DefineField("EDAE", 0x0001_0000, 16);
+            m_Register.DefineField("MHFE", 0x0000_0800, 11);
+            m_Register.DefineField("IOBAE", 0x0000_0400, 10);
+            m_Register.DefineField("IIBAE", 0x0000_0200, 9);
+            m_Register.DefineField("EFAE", 0x0000_0100, 8);
+            m_Register.DefineField("RFOE", 0x0000_0080, 7);
+            m_Register.DefineField("PERRE", 0x0000_0040, 6);
+            m_Register.DefineField("CCLE", 0x0000_0020, 5);
+            m_Register.DefineField("CCFE", 0x0000_0010, 4);
+            m_Register.DefineField("SFOE", 0x0000_0008, 3);
+            m_Register.DefineField("SFBME", 0x0000_0004, 2);
+            m_Register.DefineField("CNAE", 0x0000_0002, 1);
+            m_Register.DefineField("PEMCE", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SIES
-            m_Register = new Register<uint>("SIES", (uint)0x0303FFFF, 56, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("SIES", 0x0303FFFF, 56, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Status Interrupt Enable Set");
-            m_Register.DefineField("MTSBE", (uint)0x0200_0000, 25);
-            m_Register.DefineField("WUPBE", (uint)0x0100_0000, 24);
-            m_Register.DefineField("MTSAE", (uint)0x0002_0000, 17);
-            m_Register.DefineField("WUPAE", (uint)0x0001_0000, 16);
-            m_Register.DefineField("SDSE", (uint)0x0000_8000, 15);
-            m_Register.DefineField("MBSIE", (uint)0x0000_4000, 14);
-            m_Register.DefineField("SUCSE", (uint)0x0000_2000, 13);
-            m_Register.DefineField("SWEE", (uint)0x0000_1000, 12);
-            m_Register.DefineField("TOBCE", (uint)0x0000_0800, 11);
-            m_Register.DefineField("TIBCE", (uint)0x0000_0400, 10);
-            m_Register.DefineField("TI1E", (uint)0x0000_0200, 9);
-            m_Register.DefineField("TI0E", (uint)0x0000_0100, 8);
-            m_Register.DefineField("NMVCE", (uint)0x0000_0080, 7);
-            m_Register.DefineField("RFCLE", (uint)0x0000_0040, 6);
-            m_Register.DefineField("RFNEE", (uint)0x0000_0020, 5);
-            m_Register.DefineField("RXIE", (uint)0x0000_0010, 4);
-            m_Register.DefineField("TXIE", (uint)0x0000_0008, 3);
-            m_Register.DefineField("CYCSE", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CASE", (uint)0x0000_0002, 1);
-            m_Register.DefineField("WSTE", (uint)0x0000_0001, 0);
+            m_Register.DefineField("MTSBE", 0x0200_0000, 25);
+            m_Register.DefineField("WUPBE", 0x0100_0000, 24);
+            m_Register.DefineField("MTSAE", 0x0002_0000, 17);
+            m_Register.DefineField("WUPAE", 0x0001_0000, 16);
+            m_Register.DefineField("SDSE", 0x0000_8000, 15);
+            m_Register.DefineField("MBSIE", 0x0000_4000, 14);
+            m_Register.DefineField("SUCSE", 0x0000_2000, 13);
+            m_Register.DefineField("SWEE", 0x0000_1000, 12);
+            m_Register.DefineField("TOBCE", 0x0000_0800, 11);
+            m_Register.DefineField("TIBCE", 0x0000_0400, 10);
+            m_Register.DefineField("TI1E", 0x0000_0200, 9);
+            m_Register.DefineField("TI0E", 0x0000_0100, 8);
+            m_Register.DefineField("NMVCE", 0x0000_0080, 7);
+            m_Register.DefineField("RFCLE", 0x0000_0040, 6);
+            m_Register.DefineField("RFNEE", 0x0000_0020, 5);
+            m_Register.DefineField("RXIE", 0x0000_0010, 4);
+            m_Register.DefineField("TXIE", 0x0000_0008, 3);
+            m_Register.DefineField("CYCSE", 0x0000_0004, 2);
+            m_Register.DefineField("CASE", 0x0000_0002, 1);
+            m_Register.DefineField("WSTE", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SIER
-            m_Register = new Register<uint>("SIER", (uint)0x0303FFFF, 60, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("SIER", 0x0303FFFF, 60, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Status Interrupt Enable Reset");
-            m_Register.DefineField("MTSBE", (uint)0x0200_0000, 25);
-            m_Register.DefineField("WUPBE", (uint)0x0100_0000, 24);
-            m_Register.DefineField("MTSAE", (uint)0x0002_0000, 17);
-            m_Register.DefineField("WUPAE", (uint)0x0001_0000, 16);
-            m_Register.DefineField("SDSE", (uint)0x0000_8000, 15);
-            m_Register.DefineField("MBSIE", (uint)0x0000_4000, 14);
-            m_Register.DefineField("SUCSE", (uint)0x0000_2000, 13);
-            m_Register.DefineField("SWEE", (uint)0x0000_1000, 12);
-            m_Register.DefineField("TOBCE", (uint)0x0000_0800, 11);
-            m_Register.DefineField("TIBCE", (uint)0x0000_0400, 10);
-            m_Register.DefineField("TI1E", (uint)0x0000_0200, 9);
-            m_Register.DefineField("TI0E", (uint)0x0000_0100, 8);
-            m_Register.DefineField("NMVCE", (uint)0x0000_0080, 7);
-            m_Register.DefineField("RFCLE", (uint)0x0000_0040, 6);
-            m_Register.DefineField("RFNEE", (uint)0x0000_0020, 5);
-            m_Register.DefineField("RXIE", (uint)0x0000_0010, 4);
-            m_Register.DefineField("TXIE", (uint)0x0000_0008, 3);
-            m_Register.DefineField("CYCSE", (uint)0x0000_0004, 2);
-            m_Register.DefineField("CASE", (uint)0x0000_0002, 1);
-            m_Register.DefineField("WSTE", (uint)0x0000_0001, 0);
+            m_Register.DefineField("MTSBE", 0x0200_0000, 25);
+            m_Register.DefineField("WUPBE", 0x0100_0000, 24);
+            m_Register.DefineField("MTSAE", 0x0002_0000, 17);
+            m_Register.DefineField("WUPAE", 0x0001_0000, 16);
+            m_Register.DefineField("SDSE", 0x0000_8000, 15);
+            m_Register.DefineField("MBSIE", 0x0000_4000, 14);
+            m_Register.DefineField("SUCSE", 0x0000_2000, 13);
+            m_Register.DefineField("SWEE", 0x0000_1000, 12);
+            m_Register.DefineField("TOBCE", 0x0000_0800, 11);
+            m_Register.DefineField("TIBCE", 0x0000_0400, 10);
+            m_Register.DefineField("TI1E", 0x0000_0200, 9);
+            m_Register.DefineField("TI0E", 0x0000_0100, 8);
+            m_Register.DefineField("NMVCE", 0x0000_0080, 7);
+            m_Register.DefineField("RFCLE", 0x0000_0040, 6);
+            m_Register.DefineField("RFNEE", 0x0000_0020, 5);
+            m_Register.DefineField("RXIE", 0x0000_0010, 4);
+            m_Register.DefineField("TXIE", 0x0000_0008, 3);
+            m_Register.DefineField("CYCSE", 0x0000_0004, 2);
+            m_Register.DefineField("CASE", 0x0000_0002, 1);
+            m_Register.DefineField("WSTE", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // ILE
-            m_Register = new Register<uint>("ILE", (uint)0x0000_0003, 64, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("ILE", 0x0000_0003, 64, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Interrupt Line Enable");
-            m_Register.DefineField("EINT1", (uint)0x0000_0002, 1);
-            m_Register.DefineField("EINT0", (uint)0x0000_0001, 0);
+            m_Register.DefineField("EINT1", 0x0000_0002, 1);
+            m_Register.DefineField("EINT0", 0x0000_0001, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // T0C
-            m_Register = new Register<uint>("T0C", 0x3FFF_7F03, 68, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("T0C", 0x3FFF_7F03, 68, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Timer 0 Configuration");
             m_Register.DefineField("T0MO", 0x3FFF_0000, 16);
             m_Register.DefineField("T0CC", 0x0000_7F00, 8);
@@ -234,7 +234,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // T1C
-            m_Register = new Register<uint>("T1C", 0x3FFF_0003, 72, (uint)0x0002_0000, m_SendMessage);
+            m_Register = new Register<uint>("T1C", 0x3FFF_0003, 72, 0x0002_0000, m_SendMessage);
             m_Register.SetRegDescription("Timer 1 Configuration");
             m_Register.DefineField("T1MO", 0x3FFF_0000, 16);
             m_Register.DefineField("T1MS", 0x0000_0002, 1);
@@ -242,7 +242,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // STPW1
-            m_Register = new Register<uint>("STPW1", 0x0000_007F, 76, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("STPW1", 0x0000_007F, 76, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Stop Watch Register 1");
             m_Register.DefineField("SMTV", 0x3FFF_0000, 16);
             m_Register.DefineField("SCCV", 0x0000_3F00, 8);
@@ -256,14 +256,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // STPW2
-            m_Register = new Register<uint>("STPW2", 0x0000_0000, 80, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("STPW2", 0x0000_0000, 80, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Stop Watch Register 2");
             m_Register.DefineField("SSCVB", 0x07FF_0000, 16);
             m_Register.DefineField("SSCVA", 0x0000_07FF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SUCC1
-            m_Register = new Register<uint>("SUCC1", 0x0FFF_FB0F, 128, (uint)0x0C40_1080, m_SendMessage);
+            m_Register = new Register<uint>("SUCC1", 0x0FFF_FB0F, 128, 0x0C40_1080, m_SendMessage);
             m_Register.SetRegDescription("SUC Configuration Register 1");
             m_Register.DefineField("CCHB", 0x0800_0000, 27);
             m_Register.DefineField("CCHA", 0x0400_0000, 26);
@@ -282,7 +282,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SUCC2
-            m_Register = new Register<uint>("SUCC2", 0x0F1F_FFFF, 132, (uint)0x0100_0504, m_SendMessage);
+            m_Register = new Register<uint>("SUCC2", 0x0F1F_FFFF, 132, 0x0100_0504, m_SendMessage);
             m_Register.SetRegDescription("SUC Configuration Register 2");
             // Bit 31-28: Reserved (write bit to 0 always)
             m_Register.DefineField("LTN", 0x0F_0000_00, 24);
@@ -291,20 +291,20 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SUCC3
-            m_Register = new Register<uint>("SUCC3", 0x0000_00FF, 136, (uint)0x0000_0011, m_SendMessage);
+            m_Register = new Register<uint>("SUCC3", 0x0000_00FF, 136, 0x0000_0011, m_SendMessage);
             m_Register.SetRegDescription("SUC Configuration Register 3");
             m_Register.DefineField("WCF", 0x0000_00F0, 4);
             m_Register.DefineField("WCP", 0x0000_000F, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // NEMC
-            m_Register = new Register<uint>("NEMC", 0x0000_000F, 140, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("NEMC", 0x0000_000F, 140, 0x0, m_SendMessage);
             m_Register.SetRegDescription("NEM Configuration Register");
             m_Register.DefineField("NML", 0x0000_000F, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // PRTC1
-            m_Register = new Register<uint>("PRTC1", 0xFDFF_F7FF, 144, (uint)0x084C_0633, m_SendMessage);
+            m_Register = new Register<uint>("PRTC1", 0xFDFF_F7FF, 144, 0x084C_0633, m_SendMessage);
             m_Register.SetRegDescription("PRT Configuration Register 1");
             m_Register.DefineField("RWP", 0xFC00_0000, 26);
             m_Register.DefineField("RXW", 0x01FF_0000, 16);
@@ -315,7 +315,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // PRTC2
-            m_Register = new Register<uint>("PRTC2", 0x3FFF_3F3F, 148, (uint)0x0F2D_0A0E, m_SendMessage);
+            m_Register = new Register<uint>("PRTC2", 0x3FFF_3F3F, 148, 0x0F2D_0A0E, m_SendMessage);
             m_Register.SetRegDescription("PRT Configuration Register 2");
             m_Register.DefineField("TXL", 0x3F00_0000, 24);
             m_Register.DefineField("TXI", 0x00FF_0000, 16);
@@ -324,7 +324,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // MHDC
-            m_Register = new Register<uint>("MHDC", 0x1FFF_007F, 152, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("MHDC", 0x1FFF_007F, 152, 0x0, m_SendMessage);
             m_Register.SetRegDescription("MHD Configuration Register");
             // Bit 31-29: Reserved(write bit to 0 always)
             m_Register.DefineField("SLT", 0x1FFF_0000, 16);
@@ -332,20 +332,20 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC1
-            m_Register = new Register<uint>("GTUC1", 0x000F_FFFF, 160, (uint)0x0000_0280, m_SendMessage);
+            m_Register = new Register<uint>("GTUC1", 0x000F_FFFF, 160, 0x0000_0280, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 1");
             m_Register.DefineField("UT", 0x000F_FFFF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC2
-            m_Register = new Register<uint>("GTUC2", 0x000F_3FFF, 164, (uint)0x0002_000A, m_SendMessage); // Timing adapted
+            m_Register = new Register<uint>("GTUC2", 0x000F_3FFF, 164, 0x0002_000A, m_SendMessage); // Timing adapted
             m_Register.SetRegDescription("GTU Configuration Register 2");
             m_Register.DefineField("SNM", 0x000F_0000, 16);
             m_Register.DefineField("MPC", 0x0000_3FFF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC3
-            m_Register = new Register<uint>("GTUC3", 0x7F7F_FFFF, 168, (uint)0x0202_0000, m_SendMessage);
+            m_Register = new Register<uint>("GTUC3", 0x7F7F_FFFF, 168, 0x0202_0000, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 3");
             // Bit 31: Reserved(write bit to 0 always)
             m_Register.DefineField("MIOB", 0x7F00_0000, 24);
@@ -356,7 +356,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC4
-            m_Register = new Register<uint>("GTUC4", 0x3FFF_3FFF, 172, (uint)0x0008_0007, m_SendMessage); // Timing adapted
+            m_Register = new Register<uint>("GTUC4", 0x3FFF_3FFF, 172, 0x0008_0007, m_SendMessage); // Timing adapted
 
             m_Register.SetRegDescription("GTU Configuration Register 4");
             m_Register.DefineField("OCS", 0x3FFF_0000, 16);
@@ -364,7 +364,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC5
-            m_Register = new Register<uint>("GTUC5", 0xFF1F_FFFF, 176, (uint)0x0E00_0000, m_SendMessage);
+            m_Register = new Register<uint>("GTUC5", 0xFF1F_FFFF, 176, 0x0E00_0000, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 5");
             m_Register.DefineField("DEC", 0xFF00_0000, 24);
             m_Register.DefineField("CDD", 0x001F_0000, 16);
@@ -373,7 +373,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC6
-            m_Register = new Register<uint>("GTUC6", 0x07FF_07FF, 180, (uint)0x0002_0000, m_SendMessage);
+            m_Register = new Register<uint>("GTUC6", 0x07FF_07FF, 180, 0x0002_0000, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 6");
             m_Register.DefineField("MOD", 0x07FF_0000, 16);
             //Bit 12-11: Reserved(write bit to 0 always)
@@ -381,14 +381,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC7
-            m_Register = new Register<uint>("GTUC7", 0x03FF_03FF, 184, (uint)0x0002_0004, m_SendMessage);
+            m_Register = new Register<uint>("GTUC7", 0x03FF_03FF, 184, 0x0002_0004, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 7");
             m_Register.DefineField("NSS", 0x03FF_0000, 16);
             m_Register.DefineField("SSL", 0x0000_03FF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC8
-            m_Register = new Register<uint>("GTUC8", 0x1FFF_003F, 188, (uint)0x0000_0002, m_SendMessage);
+            m_Register = new Register<uint>("GTUC8", 0x1FFF_003F, 188, 0x0000_0002, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 8");
             //Bit 31-29: Reserved(write bit to 0 always)
             m_Register.DefineField("NMS", 0x1FFF_0000, 16);
@@ -396,7 +396,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC9
-            m_Register = new Register<uint>("GTUC9", 0x0003_1F3F, 192, (uint)0x0000_0101, m_SendMessage); // Timing adapted
+            m_Register = new Register<uint>("GTUC9", 0x0003_1F3F, 192, 0x0000_0101, m_SendMessage); // Timing adapted
             m_Register.SetRegDescription("GTU Configuration Register 9");
             //Bit 31-18: Reserved(write bit to 0 always)
             m_Register.DefineField("DSI", 0x0003_0000, 16);
@@ -406,14 +406,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC10
-            m_Register = new Register<uint>("GTUC10", 0x07FF_3FFF, 196, (uint)0x0002_0005, m_SendMessage); // Timing adapted
+            m_Register = new Register<uint>("GTUC10", 0x07FF_3FFF, 196, 0x0002_0005, m_SendMessage); // Timing adapted
             m_Register.SetRegDescription("GTU Configuration Register 10");
             m_Register.DefineField("MRC", 0x07FF_0000, 16);
             m_Register.DefineField("MOC", 0x0000_3FFF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // GTUC11
-            m_Register = new Register<uint>("GTUC11", 0x0707_0303, 200, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("GTUC11", 0x0707_0303, 200, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("GTU Configuration Register 11");
             // Bit 27-26: Reserved      (write bit to 0 always)
             m_Register.DefineField("ERC", 0x0700_0000, 24);
@@ -426,7 +426,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // CCSV
-            m_Register = new Register<uint>("CCSV", 0x0000_0000, 256, (uint)0x0010_4000, m_SendMessage);
+            m_Register = new Register<uint>("CCSV", 0x0000_0000, 256, 0x0010_4000, m_SendMessage);
             m_Register.SetRegDescription("CC Status Vecto");
             m_Register.DefineField("PSL0", 0x3F00_0000, 24);
             m_Register.DefineField("RCA", 0x00F8_0000, 19);
@@ -443,7 +443,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // CCEV
-            m_Register = new Register<uint>("CCEV", 0x0000_0000, 260, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("CCEV", 0x0000_0000, 260, 0x0, m_SendMessage);
             m_Register.SetRegDescription("CC Error Vector");
             // Bit 31-21: Reserved(write bit to 0 always)
             m_Register.DefineField("PTAC", 0x0000_1F00, 8);
@@ -452,7 +452,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SCV
-            m_Register = new Register<uint>("SCV", 0x0000_0000, 272, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("SCV", 0x0000_0000, 272, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Slot Counter Value");
             //Bit 31-30: Reserved(write bit to 0 always)
             m_Register.DefineField("SCCB", 0x07FF_0000, 16);
@@ -461,7 +461,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // MTCCV
-            m_Register = new Register<uint>("MTCCV", 0x0000_0000, 276, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("MTCCV", 0x0000_0000, 276, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Macrotick and Cycle Counter Value");
             // Bit 31-23: Reserved(write bit to 0 always)
             m_Register.DefineField("CCV", 0x003F_0000, 16);
@@ -470,21 +470,21 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // RCV
-            m_Register = new Register<uint>("RCV", 0x0000_0000, 280, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("RCV", 0x0000_0000, 280, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Rate Correction Value");
             //Bit 31-12: Reserved (write bit to 0 always)
             m_Register.DefineField("RCV", 0x0000_0FFF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // OCV
-            m_Register = new Register<uint>("OCV", 0x0000_0000, 284, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("OCV", 0x0000_0000, 284, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Offset Correction Value");
             // Bit 31-19: Reserved (write bit to 0 always)
             m_Register.DefineField("OCV", 0x0007_FFFF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SFS
-            m_Register = new Register<uint>("SFS", 0x0000_0000, 288, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("SFS", 0x0000_0000, 288, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Sync Frame Status");
             // Bit 31-20: Reserved(write bit to 0 always)
             m_Register.DefineField("RCLR", 0x0008_0000, 19);
@@ -498,7 +498,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // SWNIT
-            m_Register = new Register<uint>("SWNIT", 0x0000_0000, 292, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("SWNIT", 0x0000_0000, 292, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Symbol Window and NIT Status");
             // Bit 31-20: Reserved(write bit to 0 always)
             m_Register.DefineField("SBNB", 0x0000_0800, 11);
@@ -516,7 +516,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // ACS
-            m_Register = new Register<uint>("ACS", 0x0000_1F1F, 296, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("ACS", 0x0000_1F1F, 296, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Aggregated Channel Status");
             //Bit 31-13: Reserved(write bit to 0 always)
             m_Register.DefineField("SBVB", 0x0000_1000, 12);
@@ -535,7 +535,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // ESIDx 304+4x
             for (int i = 0; i < 15; i++)
             {
-                m_Register = new Register<uint>("ESID" + (i + 1), (uint)0x0000_0000, Convert.ToUInt16(304 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("ESID" + (i + 1), 0x0000_0000, Convert.ToUInt16(304 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Even Sync ID " + (i + 1));
                 //Bit 31-16: Reserved(write bit to 0 always)
                 m_Register.DefineField("RXEB", 0x0000_8000, 15);
@@ -547,7 +547,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // OSIDx 368+4x
             for (int i = 0; i < 15; i++)
             {
-                m_Register = new Register<uint>("OSID" + (i + 1), (uint)0x0000_0000, Convert.ToUInt16(368 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("OSID" + (i + 1), 0x0000_0000, Convert.ToUInt16(368 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Odd Sync ID " + (i + 1));
                 m_Register.DefineField("RXOB", 0x0000_8000, 15);
                 m_Register.DefineField("RXOA", 0x0000_4000, 14);
@@ -558,14 +558,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // NMVA/B/C
             for (int i = 0; i < 3; i++)
             {
-                m_Register = new Register<uint>("NMV" + (i + 1), (uint)0x0000_0000, (ushort)(432 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("NMV" + (i + 1), 0x0000_0000, (ushort)(432 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Network Management Vector " + (i + 1));
                 m_Register.DefineField("NM", 0xFFFF_FFFF, 0);
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
             }
             // MRC
-            m_Register = new Register<uint>("MRC", 0x07FF_FFFF, 768, (uint)0x0180_0000, m_SendMessage);
+            m_Register = new Register<uint>("MRC", 0x07FF_FFFF, 768, 0x0180_0000, m_SendMessage);
             m_Register.SetRegDescription("Message RAM Configuration");
             m_Register.DefineField("SPLM", 0x0400_0000, 26);
             m_Register.DefineField("SEC", 0x0300_0000, 24);
@@ -575,7 +575,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // FRF
-            m_Register = new Register<uint>("FRF", 0x01FF_1FFF, 772, (uint)0x0180_0000, m_SendMessage);
+            m_Register = new Register<uint>("FRF", 0x01FF_1FFF, 772, 0x0180_0000, m_SendMessage);
             m_Register.SetRegDescription("FIFO Rejection Filter");
             // Bit 25: Reserved(write bit to 0 always)
             m_Register.DefineField("RNF", 0x0100_0000, 24);
@@ -587,19 +587,19 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // FRFM
-            m_Register = new Register<uint>("FRFM", 0x0000_1FFC, 776, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("FRFM", 0x0000_1FFC, 776, 0x0, m_SendMessage);
             m_Register.SetRegDescription("FIFO Rejection Filter Mask");
             m_Register.DefineField("MFID", 0x0000_1FFC, 2);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // FCL
-            m_Register = new Register<uint>("FCL", 0x0000_00FF, 780, (uint)0x0000_0080, m_SendMessage);
+            m_Register = new Register<uint>("FCL", 0x0000_00FF, 780, 0x0000_0080, m_SendMessage);
             m_Register.SetRegDescription("FIFO Critical Level");
             m_Register.DefineField("CL", 0x0000_00FF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // MHDS
-            m_Register = new Register<uint>("MHDS", 0x0000_007F, 784, (uint)0x0000_0080, m_SendMessage);
+            m_Register = new Register<uint>("MHDS", 0x0000_007F, 784, 0x0000_0080, m_SendMessage);
             m_Register.SetRegDescription("Message Handler Status");
             m_Register.DefineField("MBU", 0x7F00_0000, 24);
             m_Register.DefineField("MBT", 0x007F_0000, 16);
@@ -615,7 +615,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // LDTS
-            m_Register = new Register<uint>("LDTS", 0x0000_0000, 788, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("LDTS", 0x0000_0000, 788, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Last Dynamic Transmit Slot");
             m_Register.DefineField("LDTB", 0x07FF_0000, 16);
             // Bit11-15: Reserved(write bit to 0 always)
@@ -623,7 +623,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // FSR
-            m_Register = new Register<uint>("FSR", 0x0000_0000, 792, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("FSR", 0x0000_0000, 792, 0x0, m_SendMessage);
             m_Register.SetRegDescription("FIFO Status Register\t");
             // Bit 31-16: Reserved(write bit to 0 always)
             m_Register.DefineField("RFFL", 0x0000_FF00, 8);
@@ -634,7 +634,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // MHDF
-            m_Register = new Register<uint>("MHDF", 0x0000_013F, 796, (uint)0x0, m_SendMessage);
+            m_Register = new Register<uint>("MHDF", 0x0000_013F, 796, 0x0, m_SendMessage);
             m_Register.SetRegDescription("Message Handler Constraints Flags");
             // Bit 31-9: Reserved(write bit to 0 always)
             m_Register.DefineField("WAHP", 0x0000_0100, 8);
@@ -650,7 +650,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // TXRQ1/2/3/4
             for (int i = 0; i < 4; i++)
             {
-                m_Register = new Register<uint>("TXRQ" + (i + 1), 0x0000_0000, (ushort)(800 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("TXRQ" + (i + 1), 0x0000_0000, (ushort)(800 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Transmission Request " + (i + 1));
                 m_Register.DefineField("TXR", 0xFFFF_FFFF, 0);
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
@@ -659,7 +659,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // NDAT1/2/3/4
             for (int i = 0; i < 4; i++)
             {
-                m_Register = new Register<uint>("NDAT" + (i + 1), 0x0000_0000, (ushort)(816 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("NDAT" + (i + 1), 0x0000_0000, (ushort)(816 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("New Data " + (i + 1));
                 m_Register.DefineField("ND", 0xFFFF_FFFF, 0);
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
@@ -668,14 +668,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // MBSC1/2/3/4
             for (int i = 0; i < 4; i++)
             {
-                m_Register = new Register<uint>("MBSC" + (i + 1), 0x0000_0000, (ushort)(832 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("MBSC" + (i + 1), 0x0000_0000, (ushort)(832 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Message Buffer Status Changed " + (i + 1));
                 m_Register.DefineField("MBC", 0xFFFF_FFFF, 0);
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
             }
             // CREL
-            m_Register = new Register<uint>("CREL", 0x0000_0000, 1008, (uint)0x1006_0519, m_SendMessage);
+            m_Register = new Register<uint>("CREL", 0x0000_0000, 1008, 0x1006_0519, m_SendMessage);
             m_Register.SetRegDescription("Core Release Register");
             m_Register.DefineField("REL", 0xF0000000, 28);
             m_Register.DefineField("STEP", 0x0FF00000, 20);
@@ -685,7 +685,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // ENDN
-            m_Register = new Register<uint>("ENDN", 0x0000_0000, 1012, (uint)0x8765_4321, m_SendMessage);
+            m_Register = new Register<uint>("ENDN", 0x0000_0000, 1012, 0x8765_4321, m_SendMessage);
             m_Register.SetRegDescription("Endian Register");
             m_Register.DefineField("ETV", 0xFFFF_FFFF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
@@ -693,14 +693,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // WRDSx
             for (int i = 0; i < 64; i++)
             {
-                m_Register = new Register<uint>("WRDS" + (i + 1), 0xFFFF_FFFF, Convert.ToUInt16(1024 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("WRDS" + (i + 1), 0xFFFF_FFFF, Convert.ToUInt16(1024 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Write Data Section " + (i + 1));
                 m_Register.DefineField("MD", 0xFFFF_FFFF, 0);
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
             }
             // WRHS1
-            m_Register = new Register<uint>("WRHS1", 0x3F7F_07FF, 1280, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("WRHS1", 0x3F7F_07FF, 1280, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Write Header Section 1");
             // Bit 30: Reserved(write bit to 0 always)
             m_Register.DefineField("MBI", 0x2000_0000, 29);
@@ -715,7 +715,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // WRHS2
-            m_Register = new Register<uint>("WRHS2", 0x007F_07FF, 1284, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("WRHS2", 0x007F_07FF, 1284, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Write Header Section 2");
             // Bit 31-23: Reserved(write bit to 0 always)
             m_Register.DefineField("PLC", 0x007F_0000, 16);
@@ -723,14 +723,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // WRHS3
-            m_Register = new Register<uint>("WRHS3", 0x0000_07FF, 1288, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("WRHS3", 0x0000_07FF, 1288, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Write Header Section 3");
             // Bit 31-11: Reserved(write bit to 0 always)
             m_Register.DefineField("DP", 0x0000_07FF, 0);
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // IBCM
-            m_Register = new Register<uint>("IBCM", 0x0000_0007, 1296, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("IBCM", 0x0000_0007, 1296, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Input Buffer Command Mask");
             //Bit 31-19: Reserved(write bit to 0 always)
             m_Register.DefineField("STXRS", 0x0004_0000, 18);
@@ -743,7 +743,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // IBCR
-            m_Register = new Register<uint>("IBCR", 0x0000_007F, 1300, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("IBCR", 0x0000_007F, 1300, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Input Buffer Command Request");
             m_Register.DefineField("IBSYS", 0x8000_0000, 31);
             //Bit 30-24: Reserved(write bit to 0 always)
@@ -756,14 +756,14 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // RDDSx
             for (int i = 0; i < 64; i++)
             {
-                m_Register = new Register<uint>("RDDS" + (i + 1), 0x0000_0000, Convert.ToUInt16(1536 + 4 * i), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("RDDS" + (i + 1), 0x0000_0000, Convert.ToUInt16(1536 + 4 * i), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Read Data Section " + (i + 1));
                 m_Register.DefineField("MD", 0xFFFF_FFFF, 0);
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
             }
             // RDHS1
-            m_Register = new Register<uint>("RDHS1", 0x0000_0000, 1792, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("RDHS1", 0x0000_0000, 1792, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Read Header Section 1");
             // Bit 30: Reserved(write bit to 0 always)
             m_Register.DefineField("MBI", 0x2000_0000, 29);
@@ -778,7 +778,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // RDHS2
-            m_Register = new Register<uint>("RDHS2", 0x0000_0000, 1796, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("RDHS2", 0x0000_0000, 1796, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Read Header Section 2");
             m_Register.DefineField("PLR", 0x7F00_0000, 24);
             m_Register.DefineField("PLC", 0x007F_0000, 16);
@@ -786,7 +786,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // RDHS3
-            m_Register = new Register<uint>("RDHS3", 0x0000_0000, 1800, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("RDHS3", 0x0000_0000, 1800, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Read Header Section 3");
             //Bit 30: Reserved(write bit to 0 always) 
             m_Register.DefineField("RES", 0x2000_0000, 29);
@@ -802,7 +802,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // MBS
-            m_Register = new Register<uint>("MBS", 0x0000_0000, 1804, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("MBS", 0x0000_0000, 1804, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Message Buffer Status");
             // Bit 31:Reserved(write bit to 0 always) 
             m_Register.DefineField("RESS", 0x2000_0000, 29);
@@ -832,7 +832,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // OBCM
-            m_Register = new Register<uint>("OBCM", 0x0000_0003, 1808, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("OBCM", 0x0000_0003, 1808, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Output Buffer Command Mask");
             // Bit 31-19: Reserved(write bit to 0 always) 
             m_Register.DefineField("RDSH", 0x0002_0000, 17);
@@ -843,7 +843,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
             RegisterNameMap.Add(m_Register.GetName(), m_Register);
             // OBCR
-            m_Register = new Register<uint>("OBCR", 0x0000_037F, 1812, (uint)0x0000_0000, m_SendMessage);
+            m_Register = new Register<uint>("OBCR", 0x0000_037F, 1812, 0x0000_0000, m_SendMessage);
             m_Register.SetRegDescription("Output Buffer Command Request");
             // Bit 31-23: Reserved(write bit to 0 always) 
             m_Register.DefineField("OBRH", 0x007F_0000, 16);
@@ -857,7 +857,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             // HWRHS1
             for (int i = 0; i < 128; i++)
             {
-                m_Register = new Register<uint>("HWRHS1" + i, 0x3F7F_07FF, Convert.ToUInt16(4096 + i * 12), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("HWRHS1" + i, 0x3F7F_07FF, Convert.ToUInt16(4096 + i * 12), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Hidden Write Header Section 1 " + i);
                 // Bit 30: Reserved(write bit to 0 always)
                 m_Register.DefineField("MBI", 0x2000_0000, 29);
@@ -872,7 +872,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
                 // HWRHS2
-                m_Register = new Register<uint>("HWRHS2" + i, 0x007F_07FF, Convert.ToUInt16(4100 + i * 12), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("HWRHS2" + i, 0x007F_07FF, Convert.ToUInt16(4100 + i * 12), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Hidden Write Header Section 2 " + i);
                 // Bit 31-23: Reserved(write bit to 0 always)
                 m_Register.DefineField("PLC", 0x007F_0000, 16);
@@ -880,7 +880,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                 RegisterAddressMap.Add(m_Register.GetAddress(), m_Register);
                 RegisterNameMap.Add(m_Register.GetName(), m_Register);
                 // HWRHS3
-                m_Register = new Register<uint>("HWRHS3" + i, 0x0000_07FF, Convert.ToUInt16(4104 + i * 12), (uint)0x0000_0000, m_SendMessage);
+                m_Register = new Register<uint>("HWRHS3" + i, 0x0000_07FF, Convert.ToUInt16(4104 + i * 12), 0x0000_0000, m_SendMessage);
                 m_Register.SetRegDescription("Hidden Write Header Section 3 " + i);
                 // Bit 31-11: Reserved(write bit to 0 always)
                 m_Register.DefineField("DP", 0x0000_07FF, 0);
