@@ -164,7 +164,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
 
             m_VirtualCC.MemoryRead(address, ref regValue);
 
-            return Convert.ToUInt32(regValue);
+            return regValue;
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
 
                         reg = this.m_VirtualCC.GetRegister("IBCR");
                         uint IBRHOld = reg.GetFieldValue("IBRH");
-                        reg.SetFieldValue("IBRH", Convert.ToUInt32(BufferNumber));
+                        reg.SetFieldValue("IBRH", BufferNumber);
                         WriteRegisterDblTab(szCCObjectName, reg.GetName(), 1);
 
                         reg.SetFieldValue("IBRH", IBRHOld);
@@ -319,7 +319,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
 
                         reg = this.m_VirtualCC.GetRegister("IBCR");
                         uint IBRHOld = reg.GetFieldValue("IBRH");
-                        reg.SetFieldValue("IBRH", Convert.ToUInt32(BufferNumber));
+                        reg.SetFieldValue("IBRH", BufferNumber);
                         WriteRegisterDblTab(szCCObjectName, reg.GetName(), 1);
 
                         reg.SetFieldValue("IBRH", IBRHOld);

@@ -29,9 +29,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
             UInt32 hcrc = 0x1A;
             UInt32 polynom = 0x385;
 
-            header |= Convert.ToUInt32(Convert.ToUInt32(syncFrameIndicator) << 19);
-            header |= Convert.ToUInt32(Convert.ToUInt32(startupFrameIndicator) << 18);
-            header |= Convert.ToUInt32(Convert.ToUInt32(frameSlotID) << 7);
+            header |= Convert.ToUInt32(syncFrameIndicator) << 19;
+            header |= Convert.ToUInt32(startupFrameIndicator) << 18;
+            header |= Convert.ToUInt32(frameSlotID) << 7;
             header |= Convert.ToUInt32(payloadLength);
             header = header << 12;
             for (int ii = 0; ii < 20; ii++)
@@ -359,16 +359,16 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                         switch (channel.ToUpper())
                         {
                             case "A":
-                                buffer_x.SetFieldValue("CHA", Convert.ToUInt16(Convert.ToUInt16(0x1)));
-                                buffer_x.SetFieldValue("CHB", Convert.ToUInt16(Convert.ToUInt16(0x0)));
+                                buffer_x.SetFieldValue("CHA", Convert.ToUInt16(0x1));
+                                buffer_x.SetFieldValue("CHB", Convert.ToUInt16(0x0));
                                 break;
                             case "B":
-                                buffer_x.SetFieldValue("CHA", Convert.ToUInt16(Convert.ToUInt16(0x0)));
-                                buffer_x.SetFieldValue("CHB", Convert.ToUInt16(Convert.ToUInt16(0x1)));
+                                buffer_x.SetFieldValue("CHA", Convert.ToUInt16(0x0));
+                                buffer_x.SetFieldValue("CHB", Convert.ToUInt16(0x1));
                                 break;
                             case "AB":
-                                buffer_x.SetFieldValue("CHA", Convert.ToUInt16(Convert.ToUInt16(0x1)));
-                                buffer_x.SetFieldValue("CHB", Convert.ToUInt16(Convert.ToUInt16(0x1)));
+                                buffer_x.SetFieldValue("CHA", Convert.ToUInt16(0x1));
+                                buffer_x.SetFieldValue("CHB", Convert.ToUInt16(0x1));
                                 break;
                             default:
                                 buffer_x.SetFieldValue("CHA", Convert.ToUInt16(0x0));
@@ -442,9 +442,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.ERayPackage
                         {
                             reg = Convert.ToUInt32(temp);
                         }
-                        deliv_x = Convert.ToUInt32(reg / 4);
+                        deliv_x = reg / 4;
 
-                        last = last + Convert.ToUInt32(deliv_x);
+                        last = last + deliv_x;
                     }
                 }
             }

@@ -32,7 +32,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Internal
             m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, @"#define DSFRCHI_SLOT_DISABLE_NOK 1");
             m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, @"");
 
-            string szCCName = (string)accessorObj.BusCfgShortNameAccessor.GetValue(CC);
+            string szCCName = accessorObj.BusCfgShortNameAccessor.GetValue(CC);
 
             EnableVariablePrefix = "dsfrchi_enable_buffer_" + szCCName + CommonDMChecker.GetConfigIdAsVariablePostfix(busCfgData) + "_";
             slotIdsDictionaryChannelA = new Dictionary<uint, IList<IObjectBase>>();
@@ -177,7 +177,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Internal
                         m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
                     }
 
-                    if (!channelPostfix.Equals("_chAB") && !channelPostfix.Equals("_chAB"))
+                    if (!channelPostfix.Equals("_chAB"))
                     {
 
                         if (IsBufferInCommonBufferMode(slotIdsDictionary[SlotId], BufferNumber ,accessorObj))

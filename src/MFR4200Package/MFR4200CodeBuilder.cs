@@ -171,7 +171,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
             m_ChiFile.AddCodeLine(ECodeSection.SourceFileData, "");
 
-            for (uint bufferNo = 0; bufferNo <= 58; bufferNo++)
+            for (uint bufferNo = 0; bufferNo < m_VirtualCC.NumberOfBuffers; bufferNo++)
             {
                 Register<UInt16>  regBUFCSxR   = m_VirtualCC.GetRegister("BUFCS" + bufferNo + "R");
 

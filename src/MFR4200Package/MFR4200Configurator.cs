@@ -57,9 +57,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             UInt32 polynomialValue = 0x385;
 
             //concat all the necessary fields to 32 bits
-            headerLine |= Convert.ToUInt32(Convert.ToUInt32(syncFrameIndicator) << 19);
-            headerLine |= Convert.ToUInt32(Convert.ToUInt32(startupFrameIndicator) << 18);
-            headerLine |= Convert.ToUInt32(Convert.ToUInt32(frameSlotID) << 7);
+            headerLine |= Convert.ToUInt32(syncFrameIndicator) << 19;
+            headerLine |= Convert.ToUInt32(startupFrameIndicator) << 18;
+            headerLine |= Convert.ToUInt32(frameSlotID) << 7;
             headerLine |= Convert.ToUInt32(payloadLength);
             headerLine <<= 12; //move all the bits to the front.
 
@@ -485,7 +485,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             if (m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotId.GetValue(CC).HasValue)
             {
                 u = m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotId.GetValue(CC).Value;
-                keySlot = Convert.ToUInt32(u);
+                keySlot = u;
             }
 
             u = 0;
@@ -640,7 +640,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                         m_SendMessage(MessageIDList.ERR_DOUBLE_BUFNUM, MessagePriority.Error, this, u.ToString(), ccName);
                         throw new ArgumentException();
                     }
-                    if (m_VirtualCC.GetRegister("HBFRID" + Convert.ToInt32(u + 1) + "R").GetFieldValue("ID") != 0)
+                    if (m_VirtualCC.GetRegister("HBFRID" + (u + 1) + "R").GetFieldValue("ID") != 0)
                     {
                         m_SendMessage(MessageIDList.ERR_DOUBLE_BUF_ID, MessagePriority.Error, this, (u + 1).ToString(), ccName, u.ToString());
                         throw new ArgumentException();

@@ -448,7 +448,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             WriteRegister(szCCObjectName, "PCR30", 1u);
 
             // Configure every buffer that is assigned to a channel
-            for (UInt32 nBufIndex = 0; nBufIndex < 128; nBufIndex++)
+            for (UInt32 nBufIndex = 0; nBufIndex < m_VirtualCC.NumberOfBuffers; nBufIndex++)
             {
                 HReg = m_VirtualCC.GetRegister("MBCCFR" + nBufIndex);
                 if (Convert.ToBoolean(HReg.GetFieldValue("CHA")) || Convert.ToBoolean(HReg.GetFieldValue("CHB")))

@@ -33,9 +33,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
             UInt16 Feedback;
             UInt16 i;
 
-            DataStream |= Convert.ToUInt32(Convert.ToUInt32(syncFrameIndicator) << 19);
-            DataStream |= Convert.ToUInt32(Convert.ToUInt32(startupFrameIndicator) << 18);
-            DataStream |= Convert.ToUInt32(Convert.ToUInt32(frameSlotID) << 7);
+            DataStream |= Convert.ToUInt32(syncFrameIndicator) << 19;
+            DataStream |= Convert.ToUInt32(startupFrameIndicator) << 18;
+            DataStream |= Convert.ToUInt32(frameSlotID) << 7;
             DataStream |= Convert.ToUInt32(payloadLength);
 
             DataStream = DataStream << 12;
@@ -98,7 +98,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
 
             reg_value = m_VirtualCC.GetRegister("MCR");
             reg_value.SetFieldValue("CHA", Convert.ToUInt16(blnMoreThanOneChannelIsUsed || !blnChannelB_IsUsed));
-            reg_value.SetFieldValue("CHB", Convert.ToUInt16(blnMoreThanOneChannelIsUsed ? true : blnChannelB_IsUsed));
+            reg_value.SetFieldValue("CHB", Convert.ToUInt16(blnMoreThanOneChannelIsUsed || blnChannelB_IsUsed));
 
             if (m_accessorObj.BusCfgDataCcIfc.Data.CCType.GetValue(CC).Value == ESupportedCCType.MFR4310)
             {
@@ -217,7 +217,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
 
             PayloadLengthKeySlot = Convert.ToUInt16(m_accessorObj.BusCfgClusterIfc.Data.GPayloadLengthStatic.GetValue(objCCClusterObj).Value);
 
-            reg_value.SetFieldValue("key_slot_header_crc", Convert.ToUInt16(FrameHeaderCRCCalculation(blnKeySlotUsedForSync, blnKeySlotUsedForStartup, usiKeyslotId, PayloadLengthKeySlot)));
+            reg_value.SetFieldValue("key_slot_header_crc", FrameHeaderCRCCalculation(blnKeySlotUsedForSync, blnKeySlotUsedForStartup, usiKeyslotId, PayloadLengthKeySlot));
             tmp = Convert.ToInt32(m_accessorObj.BusCfgClusterIfc.Data.GdStaticSlot.GetValue(objCCClusterObj).Value) - Convert.ToInt32(m_accessorObj.BusCfgClusterIfc.Data.GdActionPointOffset.GetValue(objCCClusterObj).Value) - 1;
             if (tmp < 0) tmp = 0;
 
@@ -501,7 +501,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                     i_MB_IDX_MAX = i_MB_IDX;
                 }
                 reg_value = m_VirtualCC.GetRegister("MBIDXR" + actMB_Nr);
-                reg_value.SetFieldValue("MBIDX", Convert.ToUInt16(i_MB_IDX));
+                reg_value.SetFieldValue("MBIDX", i_MB_IDX);
 
                 UInt16 usiSlotId = Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.SlotId.GetValue(objListCCBuffer.ElementAt(i)));
 
@@ -599,24 +599,24 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4300Package
                 if (CHA_SEG1 == 1)
                 {
                     reg_value = m_VirtualCC.GetRegister("HiddenRSBIR1");
-                    reg_value.SetFieldValue("RSBIDX", Convert.ToUInt16(index_RSBIR1));
+                    reg_value.SetFieldValue("RSBIDX", index_RSBIR1);
                     index_RSBIR1++;
                 }
                 if (CHB_SEG1 == 1)
                 {
                     reg_value = m_VirtualCC.GetRegister("HiddenRSBIR3");
-                    reg_value.SetFieldValue("RSBIDX", Convert.ToUInt16(index_RSBIR1));
+                    reg_value.SetFieldValue("RSBIDX", index_RSBIR1);
                 }
                 if (CHA_UTIL == 1)
                 {
                     reg_value = m_VirtualCC.GetRegister("HiddenRSBIR2");
-                    reg_value.SetFieldValue("RSBIDX", Convert.ToUInt16(index_RSBIR2));
+                    reg_value.SetFieldValue("RSBIDX", index_RSBIR2);
                     index_RSBIR2++;
                 }
                 if (CHB_UTIL == 1)
                 {
                     reg_value = m_VirtualCC.GetRegister("HiddenRSBIR4");
-                    reg_value.SetFieldValue("RSBIDX", Convert.ToUInt16(index_RSBIR2));
+                    reg_value.SetFieldValue("RSBIDX", index_RSBIR2);
                 }
             }
         }

@@ -68,10 +68,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.VirtualCC
             m_FieldValue = value;
             if (typeof(RegisterBitLength) == typeof(UInt16))
             {
-                int tempReturnValue = Convert.ToUInt16((object)(regValue));
-                tempReturnValue &= ~Convert.ToUInt16((object)(m_FieldWriteMask));
-                tempReturnValue |= ((Convert.ToUInt16((object)(m_FieldValue)) << m_FieldOffset)
-                                    & Convert.ToUInt16((object)(m_FieldWriteMask)));
+                int tempReturnValue = Convert.ToUInt16(regValue);
+                tempReturnValue &= ~Convert.ToUInt16(m_FieldWriteMask);
+                tempReturnValue |= ((Convert.ToUInt16(m_FieldValue) << m_FieldOffset)
+                                    & Convert.ToUInt16(m_FieldWriteMask));
 
                 regValue = (RegisterBitLength)
                         Convert.ChangeType(tempReturnValue, typeof(RegisterBitLength));
@@ -80,10 +80,10 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.VirtualCC
             
             if (typeof(RegisterBitLength) == typeof(UInt32))
             {
-                long tempReturnValue = Convert.ToUInt32((object)(regValue));
-                tempReturnValue &= ~Convert.ToUInt32((object)(m_FieldWriteMask));
-                tempReturnValue |= ((Convert.ToUInt32((object)(m_FieldValue)) << m_FieldOffset)
-                                    & Convert.ToUInt32((object)(m_FieldWriteMask)));
+                long tempReturnValue = Convert.ToUInt32(regValue);
+                tempReturnValue &= ~Convert.ToUInt32(m_FieldWriteMask);
+                tempReturnValue |= ((Convert.ToUInt32(m_FieldValue) << m_FieldOffset)
+                                    & Convert.ToUInt32(m_FieldWriteMask));
 
                 regValue = (RegisterBitLength)
                     Convert.ChangeType(tempReturnValue, typeof(RegisterBitLength));
