@@ -91,84 +91,57 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
         /// <param name="CC">CC that should be configured</param>
         private void ConfigureDefaultSettings(IObjectBase CC)
         {
-            #region Variables initialization
-            Boolean mandatory = false;
-            UInt32 defaultValue = 0;
-            #endregion
-
             #region Timer Settings
 
             Register<UInt16> TICR0CS = m_VirtualCC.GetRegister("TICR0CS");
-            defaultValue = 0;
-            TICR0CS.SetFieldValue("BCT", Convert.ToUInt16(defaultValue));
-            defaultValue = 0;
-            TICR0CS.SetFieldValue("CR", Convert.ToUInt16(defaultValue));
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("TICR0MO", Convert.ToUInt16(defaultValue));
+            TICR0CS.SetFieldValue("BCT", 0);
+            TICR0CS.SetFieldValue("CR", 0);
+            m_VirtualCC.MemoryWrite("TICR0MO", 0);
 
             Register<UInt16> TICR1CS = m_VirtualCC.GetRegister("TICR1CS");
-            defaultValue = 0;
-            TICR1CS.SetFieldValue("BCT", Convert.ToUInt16(defaultValue));
-            defaultValue = 0;
-            TICR1CS.SetFieldValue("CR", Convert.ToUInt16(defaultValue));
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("TICR1MO", Convert.ToUInt16(defaultValue));
+            TICR1CS.SetFieldValue("BCT", 0);
+            TICR1CS.SetFieldValue("CR", 0);
+            m_VirtualCC.MemoryWrite("TICR1MO", 0);
 
             #endregion
 
             #region Interrupt Settings
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("IER0", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("IER0", 0);
 
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("SSCIMR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("SSCIMR", 0);
 
             #endregion
 
             #region FIFO Settings
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("FSIZR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("FSIZR", 0);
 
-            defaultValue = 0xFFFF;
-            m_VirtualCC.MemoryWrite("FAFMIDVR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("FAFMIDVR", 0xFFFF);
 
-            defaultValue = 0xFFFF;
-            m_VirtualCC.MemoryWrite("FAFMIDMR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("FAFMIDMR", 0xFFFF);
 
             Register<UInt16> FAFCHR = m_VirtualCC.GetRegister("FAFCHR");
-            mandatory = false;
-            FAFCHR.SetFieldValue("FCHAAFV", Convert.ToUInt16(mandatory));
+            FAFCHR.SetFieldValue("FCHAAFV", 0);
 
-            mandatory = false;
-            FAFCHR.SetFieldValue("FCHBAFV", Convert.ToUInt16(mandatory));
+            FAFCHR.SetFieldValue("FCHBAFV", 0);
 
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("FRFFIDVR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("FRFFIDVR", 0);
 
-            defaultValue = 0xFFFF;
-            m_VirtualCC.MemoryWrite("FRFFIDMR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("FRFFIDMR", 0xFFFF);
 
             #endregion
             
             #region protocol operation control 
             Register<UInt16> protocolOperationControl = m_VirtualCC.GetRegister("MCR1");
-            mandatory = false;
-            protocolOperationControl.SetFieldValue("MATE", Convert.ToUInt16(mandatory));
+            protocolOperationControl.SetFieldValue("MATE", 0);
 
-            defaultValue = 0;
-            protocolOperationControl.SetFieldValue("BGSMSWE", Convert.ToUInt16(defaultValue));
+            protocolOperationControl.SetFieldValue("BGSMSWE", 0);
 
-            defaultValue = 0;
-            protocolOperationControl.SetFieldValue("BGSMDSE", Convert.ToUInt16(defaultValue > 0 ? 1 : 0));
+            protocolOperationControl.SetFieldValue("BGSMDSE", 0);
 
-            mandatory = false;
-            protocolOperationControl.SetFieldValue("ECSE", Convert.ToUInt16(mandatory));
-            mandatory = false;
-            protocolOperationControl.SetFieldValue("CSI", Convert.ToUInt16(mandatory));
-            mandatory = false;
-            protocolOperationControl.SetFieldValue("ARL", Convert.ToUInt16(mandatory));
-            mandatory = false;
-            protocolOperationControl.SetFieldValue("AYTG", Convert.ToUInt16(mandatory));
+            protocolOperationControl.SetFieldValue("ECSE", 0);
+            protocolOperationControl.SetFieldValue("CSI", 0);
+            protocolOperationControl.SetFieldValue("ARL", 0);
+            protocolOperationControl.SetFieldValue("AYTG", 0);
             #endregion
 
             #region Transient Buffer SYNCH/STARTUP CCR 
@@ -176,20 +149,13 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             for (uint bufferID = 0; bufferID <= 7; ++bufferID)
             {
                 Register<UInt16> SYNCSTARTUPCCRR = m_VirtualCC.GetRegister("SSCC" + bufferID + "R");
-                defaultValue = 0;
-                SYNCSTARTUPCCRR.SetFieldValue("SSCM", Convert.ToUInt16(defaultValue));
-                mandatory = false;
-                SYNCSTARTUPCCRR.SetFieldValue("SUPFS", Convert.ToUInt16(mandatory));
-                mandatory = false;
-                SYNCSTARTUPCCRR.SetFieldValue("NULLFS", Convert.ToUInt16(mandatory));
-                mandatory = false;
-                SYNCSTARTUPCCRR.SetFieldValue("SYNCFS", Convert.ToUInt16(mandatory));
-                mandatory = false;
-                SYNCSTARTUPCCRR.SetFieldValue("VCES", Convert.ToUInt16(mandatory));
-                mandatory = false;
-                SYNCSTARTUPCCRR.SetFieldValue("MULTCYC", Convert.ToUInt16(mandatory));
-                mandatory = false;
-                SYNCSTARTUPCCRR.SetFieldValue("CHCFG", Convert.ToUInt16(mandatory));
+                SYNCSTARTUPCCRR.SetFieldValue("SSCM", 0);
+                SYNCSTARTUPCCRR.SetFieldValue("SUPFS", 0);
+                SYNCSTARTUPCCRR.SetFieldValue("NULLFS", 0);
+                SYNCSTARTUPCCRR.SetFieldValue("SYNCFS", 0);
+                SYNCSTARTUPCCRR.SetFieldValue("VCES", 0);
+                SYNCSTARTUPCCRR.SetFieldValue("MULTCYC", 0);
+                SYNCSTARTUPCCRR.SetFieldValue("CHCFG", 0);
             }
 
             #endregion
@@ -197,43 +163,32 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             #region Stored Configuration Register
             for (uint i = 0; i <= 3; ++i)
             {
-                defaultValue = 0;
-                m_VirtualCC.MemoryWrite("SSS" + i + "R", Convert.ToUInt16(defaultValue));
+                m_VirtualCC.MemoryWrite("SSS" + i + "R", 0);
             }
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("EOCR", Convert.ToUInt16(defaultValue));
-            defaultValue = 0;
-            m_VirtualCC.MemoryWrite("ERCR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("EOCR", 0);
+            m_VirtualCC.MemoryWrite("ERCR", 0);
 
             Register<UInt16> ECCR = m_VirtualCC.GetRegister("ECCR");
-            mandatory = false;
-            ECCR.SetFieldValue("EOCE", Convert.ToUInt16(mandatory));
-            defaultValue = 0;
-            ECCR.SetFieldValue("EOCA", Convert.ToUInt16(defaultValue));
-            mandatory = false;
-            ECCR.SetFieldValue("ERCE", Convert.ToUInt16(mandatory));
-            defaultValue = 0;
-            ECCR.SetFieldValue("ERCA", Convert.ToUInt16(defaultValue));
+            ECCR.SetFieldValue("EOCE", 0);
+            ECCR.SetFieldValue("EOCA", 0);
+            ECCR.SetFieldValue("ERCE", 0);
+            ECCR.SetFieldValue("ERCA", 0);
             #endregion
 
             #region Switch Control Register
             Register<UInt16> SWCTRLR = m_VirtualCC.GetRegister("SWCTRLR");
-            defaultValue = 0;
-            SWCTRLR.SetFieldValue("CHA", Convert.ToUInt16(defaultValue));
-            SWCTRLR.SetFieldValue("CHB", Convert.ToUInt16(defaultValue));
+            SWCTRLR.SetFieldValue("CHA", 0);
+            SWCTRLR.SetFieldValue("CHB", 0);
             #endregion
 
             #region MCR0
             Register<UInt16> mcr0 = m_VirtualCC.GetRegister("MCR0");
             mcr0.SetFieldValue("DIAGSTOP", 0);
-            defaultValue = 1;
-            mcr0.SetFieldValue("SCM", Convert.ToUInt16(defaultValue));
-            mandatory = false;
-            mcr0.SetFieldValue("ENSYNFF", Convert.ToUInt16(mandatory));
+            mcr0.SetFieldValue("SCM", 1);
+            mcr0.SetFieldValue("ENSYNFF", 0);
             mcr0.SetFieldValue("CONFIG", 1);
 
-            defaultValue = 2;
-            m_VirtualCC.MemoryWrite("BGTR", Convert.ToUInt16(defaultValue));
+            m_VirtualCC.MemoryWrite("BGTR", 2);
             #endregion
 
         }
@@ -250,8 +205,6 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
         private void ConfigureNonDefaultSettings(IObjectBase CC)
         {
             #region Variables initialization
-            Boolean b = false;
-            Boolean mandatory = false;
             double d = 0;
             UInt32 u = 0;
             Int32 val = 0;
@@ -476,11 +429,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
             bool startup = false;
             UInt32 keySlot = 0;
 
-            mandatory = m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotUsedForSync.GetValue(CC).Value;
-            sync = Convert.ToBoolean(mandatory);
+            sync = m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotUsedForSync.GetValue(CC).Value;
 
-            mandatory = m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotUsedForStartup.GetValue(CC).Value;
-            startup = Convert.ToBoolean(mandatory);
+            startup = m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotUsedForStartup.GetValue(CC).Value;
 
             if (m_accessorObj.BusCfgDataCcIfc.Data.PKeySlotId.GetValue(CC).HasValue)
             {
@@ -557,13 +508,9 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 else
                     reg.SetFieldValue("BT", Convert.ToUInt16(1));
 
-                mandatory = m_accessorObj.BusCfgCcBufferIfc.Data.BufferInterruptEnable.GetValue(buffer).Value;
-                b = Convert.ToBoolean(mandatory);
-                reg.SetFieldValue("IENA", Convert.ToUInt16(b));
+                reg.SetFieldValue("IENA", Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.BufferInterruptEnable.GetValue(buffer).Value));
 
-                mandatory = m_accessorObj.BusCfgCcBufferIfc.Data.CycleFilteringEnable.GetValue(buffer).Value;
-                b = Convert.ToBoolean(mandatory);
-                reg.SetFieldValue("CCFE", Convert.ToUInt16(b)); 
+                reg.SetFieldValue("CCFE", Convert.ToUInt16(m_accessorObj.BusCfgCcBufferIfc.Data.CycleFilteringEnable.GetValue(buffer).Value)); 
                 #endregion
 
                 #region Cycle Counter Filter
