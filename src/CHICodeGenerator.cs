@@ -90,7 +90,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator
             generatorParameter               = m_GeneratorSettings.GetParameter("Id");
             generatorParameter.Value         = "CHICodeGenerator";
             generatorParameter               = m_GeneratorSettings.GetParameter("Version");
-            generatorParameter.Value         = "1.1";
+            generatorParameter.Value         = "1.0";
             generatorParameter               = m_GeneratorSettings.GetParameter("RelativePath");
             generatorParameter.Value         = "." + Path.DirectorySeparatorChar + "flexraycom";
         }

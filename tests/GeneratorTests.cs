@@ -92,7 +92,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
             generator.ClearDataStructure();
 
             Assert.Equal("CHICodeGenerator", generator.GeneratorSettings.GetParameter("Id").Value);
-            Assert.Equal("1.1", generator.GeneratorSettings.GetParameter("Version").Value);
+            Assert.Equal("1.0", generator.GeneratorSettings.GetParameter("Version").Value);
             Assert.Equal("." + Path.DirectorySeparatorChar + "flexraycom", generator.GeneratorSettings.GetParameter("RelativePath").Value);
             Assert.Equal("", generator.GeneratorSettings.GetParameter("ProjectName").Value);
         }
