@@ -64,16 +64,18 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.Tests
             }
         }
 
-        [Fact]
-        public void BufferNumberPastTheLastBufferIsReportedAndLeavesNoFile()
+        [Theory]
+        [InlineData("BufferNumber", "59", MessageIDList.ERR_BUFFERNUM)]
+        [InlineData("Channel", "\"C\"", MessageIDList.ERR_CHANGEACCESS)]
+        public void BufferPastTheLastBufferOrOffTheCCChannelIsReportedAndLeavesNoFile(string attribute, string value, MessageIDList message)
         {
             JsonNode configuration = GeneratorRun.OnlyCCs(GeneratorRun.Sample(), "cc1");
-            GeneratorRun.BusCfgObject(configuration, "b1_2")["BufferNumber"] = 59;
+            GeneratorRun.BusCfgObject(configuration, "b1_2")[attribute] = JsonNode.Parse(value);
             using (GeneratorRun run = new GeneratorRun())
             {
                 Assert.Throws<IncompletedCodeGenerationException>(() => run.Generate(configuration));
 
-                Assert.Equal(MessageIDList.ERR_BUFFERNUM, run.Messages.Single().Item1);
+                Assert.Equal(message, run.Messages.Single().Item1);
                 Assert.Equal(MessagePriority.Error, run.Messages.Single().Item2);
                 Assert.False(File.Exists(run.FilePath("FR_MFR4200.c")));
             }

@@ -493,7 +493,7 @@ namespace torneTec.FlexRayMM.CHICodeGenerator.MFR4200Package
                 }
 
                 // Check the access of the MCR0 and BUFCS registers are same
-                if (m_VirtualCC.GetRegister("MCR0").GetFieldValue("CAE") != reg.GetFieldValue("CHA") &&
+                if (m_VirtualCC.GetRegister("MCR0").GetFieldValue("CAE") != reg.GetFieldValue("CHA") ||
                     m_VirtualCC.GetRegister("MCR0").GetFieldValue("CBE") != reg.GetFieldValue("CHB"))
                 {
                     m_SendMessage(MessageIDList.ERR_CHANGEACCESS, MessagePriority.Error, this, u.ToString(), ccName);
